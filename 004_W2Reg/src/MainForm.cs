@@ -1,6 +1,4 @@
 using Branelor.Usb;
-using BranelorData.USB;
-using BranelorUsbNet.Notify;
 using System;
 using System.Collections.Generic;
 using System.IO.Ports;
@@ -8,7 +6,6 @@ using System.Windows.Forms;
 using Branelor.UsbUpdateNetDll;
 using BranelorWebUpdate;
 using System.Linq;
-using profile.net;
 using System.Globalization;
 using System.Threading;
 namespace W2Reg
