@@ -5,10 +5,12 @@ set -u
 cd "$(dirname "$0")/.."
 dotnet build W2Reg.slnx -nologo -v q -clp:ErrorsOnly || exit 1
 packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: *//')
-runner="$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
+# The runner goes beside the tests, so that Application.StartupPath is the folder with Firmware/ and html/.
+out=tests/bin/Debug/net48
+cp "$packages"/xunit.runner.console/2.9.3/tools/net48/xunit.{console.exe,console.exe.config,runner.*.dll} "$out"/
 mkdir -p tests/results
 export MONO_IOMAP=all
-xvfb-run -a -s "-screen 0 1600x1200x24" mono "$runner" tests/bin/Debug/net48/Tests.dll -noshadow -parallel none "$@" 2>&1 | tee tests/results/output.txt
+xvfb-run -a -s "-screen 0 1600x1200x24" mono "$out"/xunit.console.exe "$out"/Tests.dll -noshadow -parallel none "$@" 2>&1 | tee tests/results/output.txt
 summary=$(grep -E "Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+" tests/results/output.txt | tail -n 1)
 total=$(echo "$summary" | sed -E 's/.*Total: ([0-9]+).*/\1/')
 errors=$(echo "$summary" | sed -E 's/.*Errors: ([0-9]+).*/\1/')

@@ -519,7 +519,7 @@ namespace W2Reg
 				ledBulb[i].Visible = cbMultiHeadstageMode.Checked;
 			}
 			lblTimeslotHeader.Text = ((!cbMultiHeadstageMode.Checked) ? "Assigned Headstage:" : "Assigned Headstages:");
-			GetSelectedHeadstages(forceupdate: true);
+			GetSelectedHeadstages(showError: true);
 		}
 		
 		private void btFirmwareUpdatePrep_Click(object sender, EventArgs e)

@@ -556,8 +556,9 @@ namespace W2Reg
             {
                 WebUpdateSettings webUpdateSettings = new WebUpdateSettings("W2100Config")
                 {
-                    DialogStyle = WebUpdateSettings.enDialogStyle.Instant
+                    DialogStyle = WebUpdateSettings.enDialogStyle.Forms
                 };
+                webUpdateSettings.SoftwarePathUrl = GetSoftwareInfoUrl(webUpdateSettings.SoftwarePathUrl);
 
                 WebUpdate webUpdate = new WebUpdate(webUpdateSettings, GetVersionString(), true);
                 webUpdate.EvtDownloadFinished += OnDownloadUpdateFinished;

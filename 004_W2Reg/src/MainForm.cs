@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.IO.Ports;
 using System.Windows.Forms;
 using Branelor.UsbUpdateNetDll;
-using BranelorWebUpdate;
 using System.Linq;
 using System.Globalization;
 using System.Threading;
@@ -496,8 +495,8 @@ namespace W2Reg
                     tbSelectedHeadstageName.Text = idtypestate.IdType.UserDefinedName;
                     tbSelectedHeadstageFirmware.Text = FirmwareCheckString;
                     tbSelectedHeadstageFirmware.BackColor = FirmwareCheckColor;
-                    if (FirmwareCheckNeeded == BranelorUsbUpdateTools.FirmwareHSUpdateNeededEnum.NO
-                       || FirmwareCheckNeeded == BranelorUsbUpdateTools.FirmwareHSUpdateNeededEnum.UNDEFINED)
+                    if (FirmwareCheckNeeded == BranelorUsbUpdateTools.FirmwareHSUpdateNeededEnum.UpToDate
+                       || FirmwareCheckNeeded == BranelorUsbUpdateTools.FirmwareHSUpdateNeededEnum.Unknown)
                     {
                         btHeadstageFirmwareUpdate.Visible = false;
                     }
