@@ -10,8 +10,13 @@ out=tests/bin/Debug/net48
 cp "$packages"/xunit.runner.console/2.9.3/tools/net48/xunit.{console.exe,console.exe.config,runner.*.dll} "$out"/
 mkdir -p tests/results
 export MONO_IOMAP=all
-xvfb-run -a -s "-screen 0 1600x1200x24" mono "$out"/xunit.console.exe "$out"/Tests.dll -noshadow -parallel none "$@" 2>&1 | tee tests/results/output.txt
-summary=$(grep -E "Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+" tests/results/output.txt | tail -n 1)
+# Mono itself now and then crashes (SIGSEGV) while Windows Forms starts up, before the runner's summary:
+# only then is the run made again (at most three runs).
+for run in 1 2 3; do
+  xvfb-run -a -s "-screen 0 1600x1200x24" mono "$out"/xunit.console.exe "$out"/Tests.dll -noshadow -parallel none "$@" 2>&1 | tee tests/results/output.txt
+  summary=$(grep -E "Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+" tests/results/output.txt | tail -n 1)
+  [ -z "$summary" ] && grep -q "SIGSEGV" tests/results/output.txt || break
+done
 total=$(echo "$summary" | sed -E 's/.*Total: ([0-9]+).*/\1/')
 errors=$(echo "$summary" | sed -E 's/.*Errors: ([0-9]+).*/\1/')
 failed=$(echo "$summary" | sed -E 's/.*Failed: ([0-9]+).*/\1/')
