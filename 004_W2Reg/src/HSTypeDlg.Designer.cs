@@ -99,7 +99,6 @@ namespace W2Reg
             this.rbHSAquisitionChannelsW16EXT.TabStop = true;
             this.rbHSAquisitionChannelsW16EXT.Text = "W16 EXT";
             this.rbHSAquisitionChannelsW16EXT.UseVisualStyleBackColor = true;
-            this.rbHSAquisitionChannelsW16EXT.CheckedChanged += new System.EventHandler(this.rbHSAquisitionChannels_CheckedChanged);
             // 
             // rbHSAquisitionChannelsW32
             // 
