@@ -17,7 +17,7 @@ namespace Tests
 {
     public class WebUpdateTests : IDisposable
     {
-        // Serves Files over HTTP on 127.0.0.1; answers the first ProxyDenials requests with 407.
+        // Serves Files over HTTP on 127.0.0.1; answers the first ProxyDenials requests with 407; answers only while Open is set.
         sealed class Server : IDisposable
         {
             readonly HttpListener listener = new HttpListener();
@@ -25,6 +25,7 @@ namespace Tests
             public readonly string Url;
             public readonly int Port;
             public int ProxyDenials;
+            public readonly ManualResetEventSlim Open = new ManualResetEventSlim(true);
 
             public Server()
             {
@@ -45,6 +46,7 @@ namespace Tests
                     HttpListenerContext c;
                     try { c = await listener.GetContextAsync(); }
                     catch { return; }
+                    Open.Wait(20000);
                     string path = c.Request.Url.AbsolutePath.TrimStart('/');
                     if (ProxyDenials > 0)
                     {
@@ -174,9 +176,11 @@ namespace Tests
             RunUi(async () =>
             {
                 Form[] before = Dialogs();
+                server.Open.Reset();
                 Task check = Update(current, software).ShowDialogAndCheck();
                 Form dlg = Dialogs().Except(before).Single();
                 Assert.Equal("Checking for updates...", Find(dlg, "labelStatus").Text);
+                server.Open.Set();
 
                 await check;
 
