@@ -22,12 +22,7 @@ namespace W2Reg
             mainForm.SendDevice((device, func) =>
             {
                 // Index 0 is "none" (-1), channel n follows at index n + 1.
-                int channels = AudioOut.GetChannelCount(func.GetSelectedHeadstageState(mainForm.cbHSSelection.SelectedIndex).IdType.TypeValue);
-                cbOutputChannel.Items.Add("none");
-                for (int i = 0; i < channels; i++)
-                {
-                    cbOutputChannel.Items.Add("Channel " + (i + 1));
-                }
+                AudioOut.AddChannelItems(cbOutputChannel, func.GetSelectedHeadstageState(mainForm.cbHSSelection.SelectedIndex).IdType.TypeValue);
                 outputChannels = new int[func.GetNumberOfAnalogOutputs()];
                 for (int output = 0; output < outputChannels.Length; output++)
                 {

@@ -17,13 +17,18 @@ namespace W2Reg
         }
 
         /// <summary>
-        /// Bits 0-3 of the type value give the channel count as 2^code (W4 = 2 ... W32 = 5, as
-        /// HSTypeDlg codes them); other codes give none.
+        /// Lists "none" at index 0 and channel n at index n + 1. Bits 0-3 of the type value give the
+        /// channel count as 2^code (W4 = 2 ... W32 = 5, as HSTypeDlg codes them); other codes give none.
         /// </summary>
-        internal static int GetChannelCount(ushort typeValue)
+        internal static void AddChannelItems(ComboBox box, ushort typeValue)
         {
             int code = typeValue & 0x0F;
-            return code >= 2 && code <= 5 ? 1 << code : 0;
+            int channels = code >= 2 && code <= 5 ? 1 << code : 0;
+            box.Items.Add("none");
+            for (int i = 0; i < channels; i++)
+            {
+                box.Items.Add("Channel " + (i + 1));
+            }
         }
 
         private void AudioOut_Load(object sender, EventArgs e)
@@ -32,13 +37,7 @@ namespace W2Reg
             inRead = true;
             mainForm.SendDevice((device, func) =>
             {
-                // Index 0 is "none", channel n follows at index n + 1.
-                int channels = GetChannelCount(func.GetSelectedHeadstageState(timeSlot).IdType.TypeValue);
-                cbAudioOutChannel.Items.Add("none");
-                for (int i = 0; i < channels; i++)
-                {
-                    cbAudioOutChannel.Items.Add("Channel " + (i + 1));
-                }
+                AddChannelItems(cbAudioOutChannel, func.GetSelectedHeadstageState(timeSlot).IdType.TypeValue);
                 cbAudioOutChannel.SelectedIndex = func.GetAudioOutChannel(timeSlot) + 1;
             });
             inRead = false;
