@@ -3,11 +3,7 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
-using System.Text;
-using System.Threading.Tasks;
 using System.Windows.Forms;
 using Branelor.Usb;
 using Branelor.WebUpdate.Dialog;
@@ -196,30 +192,12 @@ namespace Tests
         [InlineData(false, "Error checking for updates: Software URL File Error: ", "")]
         public void Job10_CheckForUpdates_ListsTheNewerVersionOrShowsTheError(bool served, string status, string versions)
         {
-            var tcp = new TcpListener(IPAddress.Loopback, 0);
-            tcp.Start();
-            string url = "http://127.0.0.1:" + ((IPEndPoint)tcp.LocalEndpoint).Port + "/";
-            tcp.Stop();
-            var files = new Dictionary<string, string>
-            {
-                ["SoftwareInfo.xml"] = "<BranelorSoftwareURLs><SoftwareURLs><SoftwareURL><Name>W2100Config</Name><UpdateInfo>" + url +
-                    "W2100.xml</UpdateInfo><Website>" + url + "</Website></SoftwareURL></SoftwareURLs></BranelorSoftwareURLs>",
-                ["W2100.xml"] = "<Root><UpdateInfo><VersionInfo><Version>2.1</Version><UpdateLevel>Regular</UpdateLevel>" +
-                    "<ReleaseNotes><![CDATA[Faster scan]]></ReleaseNotes></VersionInfo></UpdateInfo></Root>"
-            };
-            var listener = new HttpListener();
-            listener.Prefixes.Add(url);
-            listener.Start();
-            Task.Run(() =>
-            {
-                while (true)
-                {
-                    HttpListenerContext c = listener.GetContext();
-                    byte[] body = Encoding.UTF8.GetBytes(files[c.Request.Url.AbsolutePath.TrimStart('/')]);
-                    c.Response.OutputStream.Write(body, 0, body.Length);
-                    c.Response.Close();
-                }
-            });
+            var server = new TestServer();
+            string url = server.Url;
+            server.Files["SoftwareInfo.xml"] = "<BranelorSoftwareURLs><SoftwareURLs><SoftwareURL><Name>W2100Config</Name><UpdateInfo>" + url +
+                "W2100.xml</UpdateInfo><Website>" + url + "</Website></SoftwareURL></SoftwareURLs></BranelorSoftwareURLs>";
+            server.Files["W2100.xml"] = "<Root><UpdateInfo><VersionInfo><Version>2.1</Version><UpdateLevel>Regular</UpdateLevel>" +
+                "<ReleaseNotes><![CDATA[Faster scan]]></ReleaseNotes></VersionInfo></UpdateInfo></Root>";
             // Mono's RefreshSection does nothing: the setting goes into the configuration in force, which
             // Mono keeps in memory (no file is written).
             object system = typeof(ConfigurationManager).GetProperty("ConfigurationSystem", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
@@ -241,7 +219,7 @@ namespace Tests
                 foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f is IUpdateCheckDialog).ToArray())
                     dialog.Close();
                 settings.Remove("SoftwareInfoUrl");
-                listener.Close();
+                server.Dispose();
             }
         }
 
