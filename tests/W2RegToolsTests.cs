@@ -339,6 +339,7 @@ namespace Tests
         public void AnalogOutOptions_ReadAndWriteTheChannelOfEachOutput()
         {
             string shown = null;
+            int pick = 6;
             w.Modal.OnDialog = f =>
             {
                 var outputs = (ListBox)f.Controls.Find("lbOutputs", true)[0];
@@ -346,13 +347,22 @@ namespace Tests
                 shown = outputs.Items.Count + " " + channel.Text;
                 outputs.SelectedIndex = 1;
                 shown += " / " + channel.Text;
-                channel.SelectedIndex = 6;
+                channel.SelectedIndex = pick;
                 f.Close();
             };
             w.Click("btAnalogOutOptions");
             Assert.Equal("4 Channel 1 / Channel 2", shown);
             w.Click("btAnalogOutOptions");
             Assert.Equal("4 Channel 1 / Channel 6", shown);
+            // A W4 headstage has no channel 6: nothing is selected, and a channel chosen is still written.
+            var device = new CMeaUSBDeviceNet();
+            device.Connect(new CBranelorUsbListNet().GetUsbListEntry(0));
+            new CW2100_FunctionNet(device).SelectHeadstage(745, 0);
+            pick = 3;
+            w.Click("btAnalogOutOptions");
+            Assert.Equal("4 Channel 1 / ", shown);
+            w.Click("btAnalogOutOptions");
+            Assert.Equal("4 Channel 1 / Channel 3", shown);
         }
 
         [Fact]

@@ -41,7 +41,9 @@ namespace W2Reg
             if (lbOutputs.SelectedIndex >= 0)
             {
                 inRead = true;
-                cbOutputChannel.SelectedIndex = outputChannels[lbOutputs.SelectedIndex] + 1;
+                // A channel stored at the receiver that the current headstage lacks selects nothing.
+                int index = outputChannels[lbOutputs.SelectedIndex] + 1;
+                cbOutputChannel.SelectedIndex = index < cbOutputChannel.Items.Count ? index : -1;
                 inRead = false;
             }
         }
