@@ -331,6 +331,11 @@ namespace Tests
                 for (int i = 0; i < 30 && w.Text("tbBatteryCharge") == ""; i++)
                     UiHelper.Pump();
                 Assert.Equal("90 %", w.Text("tbBatteryCharge"));
+                w.Click("btSamplingOn");
+                var led = w.Get<LedLib2.LedBulb>("ledBulb0");
+                for (int i = 0; i < 30 && led.Color != Color.Green; i++)
+                    UiHelper.Pump();
+                Assert.Equal(Color.Green, led.Color);
             }
         }
 

@@ -323,6 +323,7 @@ namespace W2Reg
                 return;
             }
             timerPoll.Stop();
+            GetSelectedHeadstages(false);
             GetSelectedHeadstageState();
             if (ReadBatteryUpdateNeeded)
             {
