@@ -591,12 +591,16 @@ namespace Tests
             }
         }
 
-        [Fact]
-        public void Job6_StimulationIsWrittenStartedStoppedAndCleared()
+        [Theory]
+        [InlineData(0)]
+        [InlineData(2)] // multi-headstage mode: Stop, Clear and the poll act on the timeslot that Write selected
+        public void Job6_StimulationIsWrittenStartedStoppedAndCleared(int slot)
         {
             using (var w = new W2RegWindow())
             {
-                func.SelectHeadstage(1466, 0);
+                MultiMode(w, slot > 0);
+                func.SelectHeadstage(1466, slot);
+                w.Get<ComboBox>("cbHSSelection").SelectedIndex = slot;
                 w.Click("button13");
                 w.Get<ComboBox>("cbStimPattern").SelectedItem = "Bi Phase";
                 w.Get<TextBox>("tbStimTime").Text = "2";

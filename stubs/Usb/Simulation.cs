@@ -121,6 +121,7 @@ namespace Branelor.Usb
         internal static Dictionary<ushort, string> NameCache;
         internal static uint DigitalData;
         internal static Dictionary<string, object> StimTriggers;
+        internal static int StimTimeSlot;
 
         static Simulation()
         {
@@ -167,6 +168,7 @@ namespace Branelor.Usb
                 NameCache = new Dictionary<ushort, string>();
                 DigitalData = 0;
                 StimTriggers = new Dictionary<string, object>();
+                StimTimeSlot = 0;
             }
         }
 

@@ -34,7 +34,6 @@ namespace Branelor.Usb
         public const uint SYNC_BIT0 = 0x0001, BOOST_BIT = 0x0100, GND_SWITCH_BIT = 0x0200;
 
         readonly CMeaUSBDeviceNet device;
-        int timeSlot;
         OnStgPollStatus pollStatus;
         Thread pollThread;
 
@@ -44,7 +43,7 @@ namespace Branelor.Usb
         }
 
         // Raised from a background thread with the trigger state (register 37504 of the headstage in the
-        // selected slot) whenever it changes.
+        // timeslot last selected) whenever it changes.
         public event OnStgPollStatus PollStatusEvent
         {
             add
@@ -83,7 +82,7 @@ namespace Branelor.Usb
                 }
                 try
                 {
-                    state = device.ReadRegisterTimeSlot(Simulation.RegTriggerState, timeSlot);
+                    state = device.ReadRegisterTimeSlot(Simulation.RegTriggerState, Simulation.StimTimeSlot);
                 }
                 catch (CUsbExceptionNet)
                 {
@@ -111,7 +110,7 @@ namespace Branelor.Usb
         SimHeadstage Headstage()
         {
             device.CheckConnected();
-            return Simulation.Responding(timeSlot);
+            return Simulation.Responding(Simulation.StimTimeSlot);
         }
 
         SimHeadstage Channel(int channel)
@@ -125,7 +124,7 @@ namespace Branelor.Usb
         {
             device.CheckConnected();
             Simulation.CheckSlot(timeSlot);
-            this.timeSlot = timeSlot;
+            Simulation.StimTimeSlot = timeSlot;
         }
 
         public uint GetCurrentRangeInNanoAmp(uint channel)
