@@ -358,6 +358,7 @@ namespace Tests
             var device = new CMeaUSBDeviceNet();
             device.Connect(new CBranelorUsbListNet().GetUsbListEntry(0));
             new CW2100_FunctionNet(device).SelectHeadstage(745, 0);
+            device.Disconnect();
             pick = 3;
             w.Click("btAnalogOutOptions");
             Assert.Equal("4 Channel 1 / ", shown);
