@@ -216,17 +216,24 @@ namespace Tests
             update.Settings.Proxy = new WebProxy("127.0.0.1", server.Port) { UseDefaultCredentials = false };
             string populated = null, error = null;
             UpdateInfo info = null;
+            DialogResult afterBadAddress = DialogResult.Abort;
 
             RunUi(async () =>
             {
                 using (new UiHelper
                 {
-                    OnDialog = f => f.Invoke((Action)(() =>
+                    OnDialog = f => f.BeginInvoke((Action)(() =>
                     {
                         populated = Find(f, "textBoxAddress").Text + ":" + ((NumericUpDown)Find(f, "nudPort")).Value + ":" + ((CheckBox)Find(f, "checkBoxAuthenticate")).Checked;
                         ((CheckBox)Find(f, "checkBoxAuthenticate")).Checked = authenticate;
                         Find(f, "textBoxUsername").Text = "user";
                         Find(f, "textBoxPassword").Text = "secret";
+                        // An address WebProxy cannot parse shows an error and keeps the dialog open.
+                        string address = Find(f, "textBoxAddress").Text;
+                        Find(f, "textBoxAddress").Text = "bad address";
+                        ((Button)Find(f, "buttonOK")).PerformClick();
+                        afterBadAddress = f.DialogResult;
+                        Find(f, "textBoxAddress").Text = address;
                         ((Button)Find(f, button)).PerformClick();
                     }))
                 })
@@ -237,6 +244,7 @@ namespace Tests
             });
 
             Assert.Equal("127.0.0.1:" + server.Port + ":True", populated);
+            Assert.Equal(DialogResult.None, afterBadAddress);
             if (button == "buttonCancel")
             {
                 Assert.StartsWith("Software URL File Error: ", error);

@@ -117,6 +117,8 @@ namespace Branelor.WebUpdate.Dialog
             {
                 MessageBox.Show("Error setting proxy: " + ex.Message,
                         "Proxy Error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                // buttonOK has already set DialogResult to OK; None keeps the dialog open.
+                this.DialogResult = DialogResult.None;
                 return;
             }
 
