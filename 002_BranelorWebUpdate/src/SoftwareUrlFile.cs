@@ -77,7 +77,10 @@ namespace Branelor.WebUpdate
 					se.FormattedName = name2;
 					se.UpdateInfo = new Uri(urlUI);
 					se.Website = new Uri(urlW);
-					Urls.Add(name, se);
+					if (!Urls.ContainsKey(name))
+					{
+						Urls.Add(name, se);
+					}
 				}
 			}
 		}

@@ -70,7 +70,7 @@ namespace Branelor.WebUpdate
 		{
 			if (element.FirstNode != null)
 			{
-				return (element.FirstNode as XCData)?.Value;
+				return (element.FirstNode as XCData)?.Value ?? element.Value;
 			}
 			else
 			{

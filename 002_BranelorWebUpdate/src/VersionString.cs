@@ -152,7 +152,7 @@ namespace Branelor.WebUpdate
 
 		public override int GetHashCode()
 		{
-			return this.ToString().GetHashCode();
+			return StringComparer.InvariantCultureIgnoreCase.GetHashCode(this.ToString());
 		}
 	}
 }

@@ -192,16 +192,18 @@ namespace Branelor.WebUpdate
 				HttpWebResponse response = ex.Response as HttpWebResponse;
 				if (response != null && response.StatusCode == HttpStatusCode.ProxyAuthenticationRequired)
 				{
-					ProxyDialog dlg = new ProxyDialog();
-					if (Settings.Proxy != null)
+					using (ProxyDialog dlg = new ProxyDialog())
 					{
-						dlg.Populate(Settings.Proxy);
-					}
-					if (dlg.ShowDialog() == DialogResult.OK)
-					{
-						Settings.Proxy = dlg.Proxy;
-						WebRequest.DefaultWebProxy = Settings.Proxy;
-						return true;
+						if (Settings.Proxy != null)
+						{
+							dlg.Populate(Settings.Proxy);
+						}
+						if (dlg.ShowDialog() == DialogResult.OK)
+						{
+							Settings.Proxy = dlg.Proxy;
+							WebRequest.DefaultWebProxy = Settings.Proxy;
+							return true;
+						}
 					}
 				}
 			}
