@@ -54,6 +54,12 @@ namespace Tests
             Assert.Equal("1004", shown);
             Assert.Equal("1514", w.Text("tbHeadstageTypeNumber"));
             Assert.Equal("W16 Optic Stimulation with ADCs, 2 Stimulation Channel(s), Acceleration Detector", w.Text("tbHeadstageTypeString"));
+
+            // With no device the error is shown and the type string, which it can't look up, is cleared.
+            w.Set("SelectedDevice", null);
+            w.Click("btShowHSTypeDlg");
+            Assert.Equal("", w.Text("tbHeadstageTypeString"));
+            Assert.Single(w.Modal.Messages);
         }
 
         [Theory]

@@ -539,12 +539,13 @@ namespace W2Reg
 						firmwareUpdate.SetFirmwarePath(firmwarePath);
 						try
 						{
-							// Exceptions from the update are swallowed, so the device is still
+							// Exceptions from the update are shown here, so the device is still
 							// disconnected and the flags reset.
 							firmwareUpdate.DoW2100HSFirmwareUpdate();
 						}
-						catch
+						catch (Exception ex)
 						{
+							MessageBox.Show(this, "Headstage firmware update failed: " + ex.Message);
 						}
 					}
 				}
@@ -752,13 +753,16 @@ namespace W2Reg
 					}
 				}
 			});
-			new CalibrationDiagnostic
+			using (CalibrationDiagnostic dlg = new CalibrationDiagnostic
 			{
 				textBox1 = 
 				{
 					Text = text
 				}
-			}.ShowDialog();
+			})
+			{
+				dlg.ShowDialog();
+			}
 		}
 	}
 }

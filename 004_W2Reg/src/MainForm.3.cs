@@ -64,6 +64,7 @@ namespace W2Reg
             CalibrationDiagnostic dlg = new CalibrationDiagnostic();
             dlg.textBox1.Text = txt;
             dlg.ShowDialog();
+            dlg.Dispose();
         }
 
         private void button9_Click(object sender, EventArgs e)

@@ -915,7 +915,8 @@ namespace W2Reg
                         idtype = new HeadStageIDType((((uint)dlg.Type) << 16) + 0xFFFF, func);
                     });
 
-                    tbHeadstageTypeString.Text = idtype.Type;
+                    // When the device call fails, idtype stays null and the type string is cleared.
+                    tbHeadstageTypeString.Text = idtype?.Type;
                     tbHeadstageTypeNumber.Text = dlg.Type.ToString("X4");
                 }
             }
