@@ -177,6 +177,12 @@ namespace Branelor
                             gbFirmwareVersions.Controls.Remove(l.lbNewVersion);
                             gbFirmwareVersions.Controls.Remove(l.btUpdate);
                             gbFirmwareVersions.Controls.Remove(l.lbUpdateStatus);
+                            l.lbDestination.Dispose();
+                            l.lbCurrentVersion.Dispose();
+                            l.lbNew.Dispose();
+                            l.lbNewVersion.Dispose();
+                            l.btUpdate.Dispose();
+                            l.lbUpdateStatus.Dispose();
                         }
                         firmwareLines = null;
                     }
@@ -260,6 +266,7 @@ namespace Branelor
                             else
                             {
                                 l.lbNew.Text = "New:";
+                                l.lbNewVersion.Visible = true;
                                 l.lbNewVersion.Text = DriverVersionNet.FormatVersion(e.fileversion);
                                 l.lbNewVersion.BackColor = markercolor;
                             }

@@ -383,6 +383,7 @@ namespace Branelor.UsbUpdateNetDll
             else
             {
                 this.lbHeadstages.Items.Clear();
+                this.ListColors.Clear();
                 // The error text becomes the only list entry and is treated as no selection.
                 this.lbHeadstages.Items.Add(last_error_message);
             }            
@@ -428,18 +429,18 @@ namespace Branelor.UsbUpdateNetDll
 		{
 			// The handler prepares the dialog before the first device access in FillList.
 			updateHandler.PrepareDialogEventHandler(this);
-            // Update stays disabled while the list is being filled, because FillList can take a
-            // while and pumps messages.
-            this.btFirmwareUpdateOk.Enabled = false;
+            // Update and Refresh stay disabled while the list is being filled, because FillList
+            // can take a while and pumps messages.
+            this.btFirmwareUpdateOk.Enabled = this.btRefresh.Enabled = false;
             FillList();
-            this.btFirmwareUpdateOk.Enabled = true;
+            this.btFirmwareUpdateOk.Enabled = this.btRefresh.Enabled = true;
         }
 
         private void btRefresh_Click(object sender, EventArgs e)
         {
-            this.btFirmwareUpdateOk.Enabled = false;
+            this.btFirmwareUpdateOk.Enabled = this.btRefresh.Enabled = false;
             FillList();
-            this.btFirmwareUpdateOk.Enabled = true;
+            this.btFirmwareUpdateOk.Enabled = this.btRefresh.Enabled = true;
         }
 
         private void lbHeadstages_DrawItem(object sender, DrawItemEventArgs e)
@@ -456,6 +457,8 @@ namespace Branelor.UsbUpdateNetDll
             e.Graphics.FillRectangle(bkBrush, e.Bounds);
             Brush txtBrush = new SolidBrush(e.ForeColor);
             e.Graphics.DrawString(this.lbHeadstages.Items[e.Index].ToString(), e.Font, txtBrush, e.Bounds, StringFormat.GenericDefault);
+            bkBrush.Dispose();
+            txtBrush.Dispose();
         }
 
         protected override void Dispose(bool disposing)
@@ -463,6 +466,11 @@ namespace Branelor.UsbUpdateNetDll
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            // The tooltip is not in components (which stays null), so it is disposed here.
+            if (disposing)
+            {
+                tool.Dispose();
             }
             base.Dispose(disposing);
         }
