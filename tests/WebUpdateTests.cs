@@ -337,7 +337,8 @@ namespace Tests
             doc.Save(path);
             read.ReadFromFile(path);
             Assert.Equal("A a", read.Urls["A"].FormattedName);
-            Assert.Throws<ArgumentException>(() => read.ReadFromString(doc.ToString()));
+            read.ReadFromString(doc.ToString());
+            Assert.Equal("A a", read.Urls["A"].FormattedName);
             File.Delete(path);
         }
 
