@@ -332,7 +332,7 @@ namespace W2Reg
                 if (c.GetType() == typeof(RadioButton) &&
                     c != thisradiobutton)
                 {
-                    RadioButton rb = (RadioButton)(object)c;
+                    RadioButton rb = (RadioButton)c;
                     rb.Checked = false;
                 }
                 //if the control is a group of controls then go deeper with recursion

@@ -203,14 +203,14 @@ namespace W2Reg
                     .IdType.HeadstageType == Branelor.Usb.HeadStageIDType.HeadstageTypeEnum.MEAHSType_5Pin)
                 {
                     // read DAC calib values 
-                    UInt32 regC6 = (UInt32)device.ReadRegisterTimeSlot(16384 * i + 0x93F6, cbHSSelection.SelectedIndex);
+                    UInt32 regC6 = device.ReadRegisterTimeSlot(16384 * i + 0x93F6, cbHSSelection.SelectedIndex);
 
                     // On readback the first value sits in the low half and the second in the high
                     // half of the same register.
                     UInt16 lower0 = (UInt16)(regC6 & 0xFFFF);
                     UInt16 upper0 = (UInt16)((regC6 >> 16));
 
-                    UInt32 regC7 = (UInt32)device.ReadRegisterTimeSlot(16384 * i + 0x93F7, cbHSSelection.SelectedIndex);
+                    UInt32 regC7 = device.ReadRegisterTimeSlot(16384 * i + 0x93F7, cbHSSelection.SelectedIndex);
 
                     UInt16 lower1 = (UInt16)(regC7 & 0xFFFF);
                     UInt16 upper1 = (UInt16)((regC7 >> 16));
@@ -228,8 +228,8 @@ namespace W2Reg
                 }
                 else
                 {
-                    UInt32 reg = (UInt32)device.ReadRegisterTimeSlot(16384 * i + 0x93F5, cbHSSelection.SelectedIndex);
-                    UInt32 reg2 = (UInt32)device.ReadRegisterTimeSlot(16384 * i + 0x93F6, cbHSSelection.SelectedIndex);
+                    UInt32 reg = device.ReadRegisterTimeSlot(16384 * i + 0x93F5, cbHSSelection.SelectedIndex);
+                    UInt32 reg2 = device.ReadRegisterTimeSlot(16384 * i + 0x93F6, cbHSSelection.SelectedIndex);
 
                     UInt16 lower = (UInt16)(reg2 & 0xFFFF);
                     UInt16 upper = (UInt16)((reg2 >> 16));
@@ -517,8 +517,8 @@ namespace W2Reg
 
                     // This is a read-modify-write, so the other channel sharing the register keeps
                     // its source.
-                    if (cr.ID % 2 == 1) value = ((value & 0xFFFF) + ((uint)(cs.ID << 16)));
-                    else value = ((value & 0xFFFF0000) + ((uint)(cs.ID)));
+                    if (cr.ID % 2 == 1) value = ((value & 0xFFFF) + (cs.ID << 16));
+                    else value = ((value & 0xFFFF0000) + cs.ID);
                     device.WriteRegister(0x500 + cr.ID / 2, value);
                 });
             }

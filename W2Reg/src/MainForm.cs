@@ -27,7 +27,7 @@ namespace W2Reg
         {
             SendDevice(delegate (Branelor.Usb.CMeaUSBDeviceNet device)
             {
-                ((Branelor.Usb.CBranelorUsbNet)device).WriteRegister(0x0110, 0);
+                device.WriteRegister(0x0110, 0);
             });
         }
 
@@ -35,7 +35,7 @@ namespace W2Reg
         {
             SendDevice(delegate (Branelor.Usb.CMeaUSBDeviceNet device)
             {
-                ((Branelor.Usb.CBranelorUsbNet)device).WriteRegister(0x0110, 1);
+                device.WriteRegister(0x0110, 1);
             });
         }
 
@@ -238,10 +238,10 @@ namespace W2Reg
 
                 // Receiver registers for USB port 1 lie 0x4000 above those for port 0. With port
                 // 1, 0x9400 becomes 0xD400.
-                highpass = ((Branelor.Usb.CBranelorUsbNet)device).ReadRegisterTimeSlot(0x9400 + usb_port * 0x4000, cbHSSelection.SelectedIndex);
-                uint value19 = ((Branelor.Usb.CBranelorUsbNet)device).ReadRegisterTimeSlot(0x9401 + usb_port * 0x4000, cbHSSelection.SelectedIndex);
-                rueckrechen1 = ((Branelor.Usb.CBranelorUsbNet)device).ReadRegisterTimeSlot(0x9402 + usb_port * 0x4000, cbHSSelection.SelectedIndex);
-                rueckrechen2 = ((Branelor.Usb.CBranelorUsbNet)device).ReadRegisterTimeSlot(0x9403 + usb_port * 0x4000, cbHSSelection.SelectedIndex);
+                highpass = device.ReadRegisterTimeSlot(0x9400 + usb_port * 0x4000, cbHSSelection.SelectedIndex);
+                device.ReadRegisterTimeSlot(0x9401 + usb_port * 0x4000, cbHSSelection.SelectedIndex);
+                rueckrechen1 = device.ReadRegisterTimeSlot(0x9402 + usb_port * 0x4000, cbHSSelection.SelectedIndex);
+                rueckrechen2 = device.ReadRegisterTimeSlot(0x9403 + usb_port * 0x4000, cbHSSelection.SelectedIndex);
                 double k1HzDouble = mkfilterNet.mkfilter_highpass_k(1, 1.0);
                 double k01HzDouble = mkfilterNet.mkfilter_highpass_k(1, 0.1);
                 k1Hz = (int)Math.Round(k1HzDouble * 1048576.0);
@@ -350,8 +350,8 @@ namespace W2Reg
                 {
                     // The first frequency register holds twelve times the channel index. The
                     // second must equal 112 plus that value. For channel 3 the pair is 36 and 148.
-                    frequency1 = ((Branelor.Usb.CBranelorUsbNet)device).ReadRegister((uint)0x9285 + usb_port * 0x4000);
-                    frequency2 = ((Branelor.Usb.CBranelorUsbNet)device).ReadRegister((uint)0x9485 + usb_port * 0x4000);
+                    frequency1 = device.ReadRegister(0x9285 + usb_port * 0x4000);
+                    frequency2 = device.ReadRegister(0x9485 + usb_port * 0x4000);
                     channel = frequency1 / 12;
                     // Only channels 0 to 7 are valid. Anything else resets to channel 0, which is
                     // the pair 0 and 112.
@@ -385,8 +385,8 @@ namespace W2Reg
                 {
                     if (ReceiverAvailable(device, 1 - usb_port))
                     {
-                        other_frequency1 = ((Branelor.Usb.CBranelorUsbNet)device).ReadRegister((uint)0x9285 + (1 - usb_port) * 0x4000);
-                        other_frequency2 = ((Branelor.Usb.CBranelorUsbNet)device).ReadRegister((uint)0x9485 + (1 - usb_port) * 0x4000);
+                        other_frequency1 = device.ReadRegister(0x9285 + (1 - usb_port) * 0x4000);
+                        other_frequency2 = device.ReadRegister(0x9485 + (1 - usb_port) * 0x4000);
                         other_channel = other_frequency1 / 12;
                         other_success = true;
                     }
@@ -582,8 +582,8 @@ namespace W2Reg
         {
             SendDevice(delegate (Branelor.Usb.CMeaUSBDeviceNet device)
             {
-                uint ReceiverID = ((Branelor.Usb.CBranelorUsbNet)device).ReadRegister(0x9281);
-                uint ReceiverHWRevID = ((Branelor.Usb.CBranelorUsbNet)device).ReadRegister(0xd281);
+                uint ReceiverID = device.ReadRegister(0x9281);
+                uint ReceiverHWRevID = device.ReadRegister(0xd281);
                 tbReceiverID.Text = ReceiverID.ToString() + " / " + ReceiverHWRevID.ToString();
             });
         }
@@ -606,7 +606,7 @@ namespace W2Reg
         {
             bool success = SendDevice(delegate (Branelor.Usb.CMeaUSBDeviceNet device)
             {
-                string speed = ((Branelor.Usb.CBranelorUsbNet)device).GetDeviceSpeed().ToString();
+                string speed = device.GetDeviceSpeed().ToString();
                 tbUSBSpeed.Text = speed;
             }, false);
             if (!success)
@@ -622,7 +622,7 @@ namespace W2Reg
 
                 // The BcdDevice value of the USB descriptor tells the interface board types apart.
                 // Any other value shows as unknown.
-                switch (((Branelor.Usb.CBranelorUsbNet)device).GetDeviceId().BcdDevice)
+                switch (device.GetDeviceId().BcdDevice)
                 {
                     case 1:
                         type = "IFB USB 2.0";
@@ -650,7 +650,7 @@ namespace W2Reg
             bool success = SendDevice(delegate (Branelor.Usb.CMeaUSBDeviceNet device)
             {
                 uint usb_port = GetUSBPort(device);
-                if (((Branelor.Usb.CBranelorUsbNet)device).GetHeadstageID(usb_port) == Branelor.Usb.HeadstageIdEnumNet.E_HSID_ANALOGOUT)
+                if (device.GetHeadstageID(usb_port) == Branelor.Usb.HeadstageIdEnumNet.E_HSID_ANALOGOUT)
                 {
                     gbAnalogOut.Visible = true;
                 }
@@ -692,8 +692,7 @@ namespace W2Reg
             {
                 // The combo box index is cast directly to the DAC range enum, so the item order in
                 // the combo box must match the enum order.
-                int idx = (int)cbAnalogOutRange.SelectedIndex;
-                func.SetDacRange((Branelor.Usb.AnalogOut_DAC_Range_EnumNet)idx);
+                func.SetDacRange((Branelor.Usb.AnalogOut_DAC_Range_EnumNet)cbAnalogOutRange.SelectedIndex);
             });
         }
 
@@ -712,10 +711,10 @@ namespace W2Reg
                 uint usb_port = GetUSBPort(device);
                 if (ReceiverAvailable(device, usb_port))
                 {
-                    uint info = ((Branelor.Usb.CBranelorUsbNet)device).ReadRegister((uint)0x9085 + usb_port * 0x4000);
+                    uint info = device.ReadRegister(0x9085 + usb_port * 0x4000);
                     // Same conversion as for the working frequency: the offset plus half the
                     // register value.
-                    tbDefaultFrequency.Text = (RF_FREQUENCY_OFFSET + (uint)info / 2).ToString("0") + " MHz";
+                    tbDefaultFrequency.Text = (RF_FREQUENCY_OFFSET + info / 2).ToString("0") + " MHz";
                 }
                 else
                 {
@@ -882,15 +881,15 @@ namespace W2Reg
                 {
                     // In standby, the clock correction is read from the 0x93E0 registers. While
                     // sampling, the 0x9258 registers are read instead, as signed 16-bit values.
-                    int frequency = (int)(((Branelor.Usb.CBranelorUsbNet)device).ReadRegisterTimeSlot(0x93E0 + 0x4000 * usb_port, cbHSSelection.SelectedIndex));
-                    int difference = (int)(((Branelor.Usb.CBranelorUsbNet)device).ReadRegisterTimeSlot(0x93E3 + 0x4000 * usb_port, cbHSSelection.SelectedIndex));
-                    uint period = ((Branelor.Usb.CBranelorUsbNet)device).ReadRegisterTimeSlot(0x93E1 + 0x4000 * usb_port, cbHSSelection.SelectedIndex);
+                    int frequency = (int)device.ReadRegisterTimeSlot(0x93E0 + 0x4000 * usb_port, cbHSSelection.SelectedIndex);
+                    int difference = (int)device.ReadRegisterTimeSlot(0x93E3 + 0x4000 * usb_port, cbHSSelection.SelectedIndex);
+                    uint period = device.ReadRegisterTimeSlot(0x93E1 + 0x4000 * usb_port, cbHSSelection.SelectedIndex);
                     tbClockCorrection.Text = "pr1:" + period.ToString() + " " + frequency.ToString() + " " + difference.ToString();
                 }
                 else if (state.DataState)
                 {
-                    short period = (short)(((Branelor.Usb.CBranelorUsbNet)device).ReadRegisterTimeSlot(0x9258 + 0x4000 * usb_port, cbHSSelection.SelectedIndex));
-                    short phase = (short)(((Branelor.Usb.CBranelorUsbNet)device).ReadRegisterTimeSlot(0x9259 + 0x4000 * usb_port, cbHSSelection.SelectedIndex));
+                    short period = (short)device.ReadRegisterTimeSlot(0x9258 + 0x4000 * usb_port, cbHSSelection.SelectedIndex);
+                    short phase = (short)device.ReadRegisterTimeSlot(0x9259 + 0x4000 * usb_port, cbHSSelection.SelectedIndex);
                     tbClockCorrection.Text = "periodedev:" + period.ToString() + " " + phase.ToString();
                 }
             });
@@ -941,8 +940,8 @@ namespace W2Reg
                 {
                     frequency1 = channel * 12;
                     frequency2 = 112 + channel * 12;
-                    tbFrequency1.Text = (RF_FREQUENCY_OFFSET + (uint)frequency1 / 2).ToString("0") + " MHz";
-                    tbFrequency2.Text = (RF_FREQUENCY_OFFSET + (uint)frequency2 / 2).ToString("0") + " MHz";
+                    tbFrequency1.Text = (RF_FREQUENCY_OFFSET + frequency1 / 2).ToString("0") + " MHz";
+                    tbFrequency2.Text = (RF_FREQUENCY_OFFSET + frequency2 / 2).ToString("0") + " MHz";
                     SetReceiverFrequency();
                     ReadFrequency();
                 }

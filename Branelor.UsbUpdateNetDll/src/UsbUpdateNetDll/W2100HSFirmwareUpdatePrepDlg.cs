@@ -377,7 +377,7 @@ namespace Branelor.UsbUpdateNetDll
                 // selection that was active before the list was filled.
                 this.SendDevice(delegate(CMeaUSBDeviceNet device, CW2100_FunctionNet func)
                 {
-                    func.SelectHeadstage((uint)hs_state.IdType.ID, 0);
+                    func.SelectHeadstage(hs_state.IdType.ID, 0);
                 }, false);
             }
             else
