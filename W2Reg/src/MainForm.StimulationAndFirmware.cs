@@ -77,13 +77,13 @@ namespace W2Reg
 			int rueckrechen2 = -1;
 			if (rbLinearisationOn.Checked)
 			{
-				// Both linearisation coefficients come from one filter design call; MAXLP[0] and
-				// MAXLP[1] go to registers 37826 and 37827 respectively.
-				mkfilterNet.mkfilter_BRANELOR_k(1, 500000.0, 10000.0, 4.6999999999999999E-07, 1.3899999999999999, out var MAXLP);
+				// Both linearisation coefficients come from one filter design call; coeff[0] and
+				// coeff[1] go to registers 37826 and 37827 respectively.
+				mkfilterNet.mkfilter_BRANELOR_k(1, 500000.0, 10000.0, 470e-9, 1.39, out var coeff);
 				// Same 20-bit fixed-point scaling as the high-pass coefficient: value * 2^20,
 				// rounded.
-				rueckrechen = (int)Math.Round(MAXLP[0] * 1048576.0);
-				rueckrechen2 = (int)Math.Round(MAXLP[1] * 1048576.0);
+				rueckrechen = (int)Math.Round(coeff[0] * 1048576.0);
+				rueckrechen2 = (int)Math.Round(coeff[1] * 1048576.0);
 			}
 			else if (rbLinearisationOff.Checked)
 			{
@@ -91,8 +91,8 @@ namespace W2Reg
 				rueckrechen2 = 0;
 			}
 			// Only rueckrechen is tested here; rueckrechen2 is set together with it in every
-			// branch, so both are -1 or neither is.
-			if (rueckrechen >= 0 && rueckrechen >= 0)
+			// branch.
+			if (rueckrechen >= 0)
 			{
 				SendDevice(delegate(CMeaUSBDeviceNet device, CW2100_FunctionNet func)
 				{
@@ -401,14 +401,14 @@ namespace W2Reg
 			{
 				// Second-order low-pass design; three b and three a coefficients are scaled by
 				// 2^30 (1073741824) into fixed point.
-				mkfilterNet.mkfilter("Bu", 0.0, "Lp", 2, 0.01, 0.0, out var coefficients, out var ret);
+				mkfilterNet.mkfilter("Bu", 0.0, "Lp", 2, 0.01, 0.0, out var coefficients, out var denominator);
 				uint[] bValues = new uint[3];
 				uint[] aValues = new uint[3];
 				for (int j = 0; j < 3; j++)
 				{
-					bValues[j] = (uint)((int)(coefficients[j] * 1.0737418240000001E+09));
+					bValues[j] = (uint)((int)(coefficients[j] * 1073741824.0));
 					// The denominator coefficients are negated before scaling.
-					aValues[j] = (uint)((int)((0.0 - ret[j]) * 1.0737418240000001E+09));
+					aValues[j] = (uint)((int)((0.0 - denominator[j]) * 1073741824.0));
 				}
 				device.WriteRegister(1536u, bValues[0]);
 				device.WriteRegister(1544u, bValues[1]);
