@@ -497,7 +497,7 @@ namespace Branelor
                     }
                     previouscode=e.destinationcode;
                     // Installed version before flashing, compared after the refresh below.
-                    uint huge_loop = e.version;
+                    uint version_before = e.version;
 
                     // The entry found here must also be shown. EntryToLine only holds rows for
                     // shown entries, so a needed but hidden entry has no row.
@@ -519,12 +519,12 @@ namespace Branelor
                     updateHandler.UpdateDictionary();
                     SetFirmwares();
 
-                    uint huge_loop_comparison = updateHandler.GetFirmwareListDictionary()[previouscode].version;
+                    uint version_after = updateHandler.GetFirmwareListDictionary()[previouscode].version;
 
                     // A part counts as updated only if its version changed and now equals the file
                     // version. Example: before 5 with file 7, reading 7 continues, while reading 5
                     // or 6 fails.
-                    if (huge_loop == huge_loop_comparison || (updateHandler.GetFirmwareListDictionary()[previouscode].fileversion != huge_loop_comparison))
+                    if (version_before == version_after || (updateHandler.GetFirmwareListDictionary()[previouscode].fileversion != version_after))
                     {
                         MessageBox.Show("Upgrade Failed", "Upgrade Failed",
                             MessageBoxButtons.OK, MessageBoxIcon.Hand);

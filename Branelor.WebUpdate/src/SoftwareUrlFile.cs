@@ -41,13 +41,13 @@ namespace Branelor.WebUpdate
 				foreach (XElement item in softwares.Elements("SoftwareURL"))
 				{
 					string name = item.Element("Name").Value.Trim();
-					string name2 = item.Element("FormattedName")?.Value.Trim() ?? name;
+					string formattedName = item.Element("FormattedName")?.Value.Trim() ?? name;
 
 					string urlUI = item.Element("UpdateInfo").Value;
 					string urlW = item.Element("Website").Value;
 
 					SoftwareUrls se = new SoftwareUrls(name);
-					se.FormattedName = name2;
+					se.FormattedName = formattedName;
 					se.UpdateInfo = new Uri(urlUI);
 					se.Website = new Uri(urlW);
 					if (!Urls.ContainsKey(name))
@@ -68,13 +68,13 @@ namespace Branelor.WebUpdate
 				foreach (XElement item in softwares.Elements("SoftwareURL"))
 				{
 					string name = item.Element("Name").Value.Trim();
-					string name2 = item.Element("FormattedName")?.Value.Trim() ?? name;
+					string formattedName = item.Element("FormattedName")?.Value.Trim() ?? name;
 
 					string urlUI = item.Element("UpdateInfo").Value;
 					string urlW = item.Element("Website").Value;
 
 					SoftwareUrls se = new SoftwareUrls(name);
-					se.FormattedName = name2;
+					se.FormattedName = formattedName;
 					se.UpdateInfo = new Uri(urlUI);
 					se.Website = new Uri(urlW);
 					if (!Urls.ContainsKey(name))

@@ -69,16 +69,16 @@ namespace Branelor.WebUpdate
 			{
 				return ResultTuple.CreateFailTuple("Version string is invalid, has to have format \"1\", or \"1.2\" or \"1.2.3\" or \"1.2.3.abc\"");
 			}
-			bool f = int.TryParse(versionElements[0], out int major);
-			if (!f || major < 0)
+			bool parsed = int.TryParse(versionElements[0], out int major);
+			if (!parsed || major < 0)
 			{
 				return ResultTuple.CreateFailTuple("Cannot parse major version, needs to be an int >= 0");
 			}
 			int minor = 0;
 			if (versionElements.Length > 1)
 			{
-				f = int.TryParse(versionElements[1], out minor);
-				if (!f || minor < 0)
+				parsed = int.TryParse(versionElements[1], out minor);
+				if (!parsed || minor < 0)
 				{
 					return ResultTuple.CreateFailTuple("Cannot parse minor version, needs to be an int >= 0");
 				}
@@ -86,8 +86,8 @@ namespace Branelor.WebUpdate
 			int maintenance = 0;
 			if (versionElements.Length > 2)
 			{
-				f = int.TryParse(versionElements[2], out maintenance);
-				if (!f || maintenance < 0)
+				parsed = int.TryParse(versionElements[2], out maintenance);
+				if (!parsed || maintenance < 0)
 				{
 					return ResultTuple.CreateFailTuple("Cannot parse maintenance version, needs to be an int >= 0");
 				}

@@ -445,15 +445,15 @@ namespace Branelor.UsbUpdateNetDll
 
         private void lbHeadstages_DrawItem(object sender, DrawItemEventArgs e)
         {
-            Color view = SystemColors.Window;
+            Color bkColor = SystemColors.Window;
             // Entries without a stored colour fall back to the window colour.
-            if (e.Index < this.ListColors.Count) view = this.ListColors[e.Index];
+            if (e.Index < this.ListColors.Count) bkColor = this.ListColors[e.Index];
 
             // A selected entry is drawn in the inverted colour. For example, Yellow (255,255,0)
             // becomes (0,0,255).
-            if ((e.State & DrawItemState.Selected) != 0) view = Color.FromArgb(255, 255 - view.R, 255 - view.G, 255 - view.B);
+            if ((e.State & DrawItemState.Selected) != 0) bkColor = Color.FromArgb(255, 255 - bkColor.R, 255 - bkColor.G, 255 - bkColor.B);
 
-            Brush bkBrush = new SolidBrush(view);
+            Brush bkBrush = new SolidBrush(bkColor);
             e.Graphics.FillRectangle(bkBrush, e.Bounds);
             Brush txtBrush = new SolidBrush(e.ForeColor);
             e.Graphics.DrawString(this.lbHeadstages.Items[e.Index].ToString(), e.Font, txtBrush, e.Bounds, StringFormat.GenericDefault);
