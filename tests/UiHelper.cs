@@ -1,6 +1,6 @@
 // Test helper: while a test runs UI code, answers the modal windows that code opens.
 // Message boxes are recorded in Messages ("caption: text") and answered with Answer; any other modal form is handed to OnDialog (which must close it), or closed.
-// Usage: using (var modal = new UiHelper()) { form.button1.PerformClick(); Assert.Contains(..., modal.Messages[0]); }
+// Usage: using (var modal = new UiHelper()) { form.btSetReg92FFTo0.PerformClick(); Assert.Contains(..., modal.Messages[0]); }
 using System;
 using System.Collections.Generic;
 using System.Linq;

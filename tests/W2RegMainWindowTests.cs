@@ -145,7 +145,7 @@ namespace Tests
         {
             using (var w = new W2RegWindow())
             {
-                w.Click("btnDeselectHeadstage");
+                w.Click("btnDeselectAllHeadstages");
                 Assert.Equal("none", w.Text("tbTimeslot0"));
                 Assert.Equal(Color.LightGray, w.Get<LedLib2.LedBulb>("ledBulb0").Color);
                 ClickDeviceList(w, 2);
@@ -412,7 +412,7 @@ namespace Tests
                 Assert.Equal(AnalogOut_DAC_Range_EnumNet.ANALOGOUT_DAC_RANGE_800MV_100UA, func.GetDacRange());
 
                 w.Get<ComboBox>("cbAccelSelection").SelectedIndex = 0;
-                w.Click("button9");
+                w.Click("btEnableAccel");
                 Assert.Equal(800, func.GetAccelGyroCurrentRate(0));
 
                 w.Get<TextBox>("tbNbOfChannels").Text = "4";
@@ -551,7 +551,7 @@ namespace Tests
                 dev.WriteRegisterTimeSlot(0x9259, 3, 0);
                 if (sampling)
                     w.Click("btSamplingOn");
-                w.Click("tbGetClockCorrection");
+                w.Click("btGetClockCorrection");
                 Assert.Equal(expected, w.Text("tbClockCorrection"));
             }
         }
@@ -567,7 +567,7 @@ namespace Tests
                 Assert.Equal(0x16CD, func.GetHeadstageOnOff(0));
 
                 func.SetHeadstageOnOff(0x407, 0);
-                w.Click("button14");
+                w.Click("btReadLeds");
                 Assert.Equal(3, w.Get<ComboBox>("cbBlueLed").SelectedIndex);
                 Assert.Equal(0, w.Get<ComboBox>("cbRedLed").SelectedIndex);
                 Assert.Equal(new[] { false, true, true, true },
@@ -601,7 +601,7 @@ namespace Tests
                 MultiMode(w, slot > 0);
                 func.SelectHeadstage(1466, slot);
                 w.Get<ComboBox>("cbHSSelection").SelectedIndex = slot;
-                w.Click("button13");
+                w.Click("btDigitalTriggerSetup");
                 w.Get<ComboBox>("cbStimPattern").SelectedItem = "Bi Phase";
                 w.Get<TextBox>("tbStimTime").Text = "2";
                 w.Get<TextBox>("tbOtherTime").Text = "5";
@@ -610,17 +610,17 @@ namespace Tests
                 w.Get<CheckBox>("cbLED2").Checked = true;
                 w.Click("btWriteStimulation");
                 w.Click("btStartStim");
-                Assert.Equal("3", w.Text("textBox1"));
-                for (int i = 0; i < 20 && w.Text("textBox5") != "3"; i++)
+                Assert.Equal("3", w.Text("tbTriggerState"));
+                for (int i = 0; i < 20 && w.Text("tbPollStatusOrAddress") != "3"; i++)
                     UiHelper.Pump();
-                Assert.Equal("3", w.Text("textBox5"));
+                Assert.Equal("3", w.Text("tbPollStatusOrAddress"));
 
                 w.Click("btStopStim");
                 w.Click("btGetTriggerState");
-                Assert.Equal("0", w.Text("textBox1"));
+                Assert.Equal("0", w.Text("tbTriggerState"));
                 w.Click("btClearStimulationData");
                 w.Click("btStartStim");
-                Assert.Equal("0", w.Text("textBox1"));
+                Assert.Equal("0", w.Text("tbTriggerState"));
                 Assert.Empty(w.Modal.Messages);
             }
         }
@@ -642,7 +642,7 @@ namespace Tests
                 w.Click("btWriteStimulation");
                 w.Get<CheckBox>("cbLED1").Checked = true;
                 w.Click("btStartStim");
-                Assert.Equal("2", w.Text("textBox1"));
+                Assert.Equal("2", w.Text("tbTriggerState"));
                 Assert.Empty(w.Modal.Messages);
             }
         }

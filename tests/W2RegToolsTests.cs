@@ -79,7 +79,7 @@ namespace Tests
         [Fact]
         public void Job9_HeadstageFirmwareUpdate_FlashesTheOutdatedHeadstage()
         {
-            w.Click("btnDeselectHeadstage");
+            w.Click("btnDeselectAllHeadstages");
             var list = w.Get<ListBox>("lbDeviceList");
             list.SelectedIndex = 2; // 1187: PIC and FPGA 2.1, files 2.3
             w.Call("lbDeviceList_Click", list, EventArgs.Empty);
@@ -242,7 +242,7 @@ namespace Tests
                 device.WriteRegisterTimeSlot((uint)address, 0x15, slot);
             device.Disconnect();
             string text = null;
-            w.Modal.OnDialog = f => { text = f.Controls.Find("textBox1", true)[0].Text; f.Close(); };
+            w.Modal.OnDialog = f => { text = f.Controls.Find("tbDiagnostic", true)[0].Text; f.Close(); };
             w.Click(button);
             string[] shown = text.Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
             Assert.Equal(lines, shown.Length);
@@ -250,56 +250,56 @@ namespace Tests
         }
 
         // Under Mono a multiline TextBox with a window re-measures all its text on each +=, so the
-        // 518-line FPGA dump would take minutes: the dumps go to a textBox2 without a window.
+        // 518-line FPGA dump would take minutes: the dumps go to a tbDiagnostics without a window.
         [Theory]
-        [InlineData("button10", new uint[] { 0x93B5, 0x41, 0x93B6, 0x3000ABCD, 0x93B5, 0x44, 0x93B6, 0x0203 }, 518, 7, "5) time, pin, dac, current, loop, left: 0000 3 43981 0 2 3 / 0")]
-        [InlineData("button17", new uint[] { 0x201, 0xBEEF }, 9, 1, "0000BEEF")]
-        public void HeadstageDumps_ShowTheHeadstageRegistersInTextBox2(string button, uint[] writes, int lines, int index, string line)
+        [InlineData("btHSFPGADump", new uint[] { 0x93B5, 0x41, 0x93B6, 0x3000ABCD, 0x93B5, 0x44, 0x93B6, 0x0203 }, 518, 7, "5) time, pin, dac, current, loop, left: 0000 3 43981 0 2 3 / 0")]
+        [InlineData("btBlockRead", new uint[] { 0x201, 0xBEEF }, 9, 1, "0000BEEF")]
+        public void HeadstageDumps_ShowTheHeadstageRegistersInTheDiagnosticsBox(string button, uint[] writes, int lines, int index, string line)
         {
             var device = new CMeaUSBDeviceNet();
             device.Connect(new CBranelorUsbListNet().GetUsbListEntry(0));
             for (int i = 0; i < writes.Length; i += 2)
                 device.WriteRegisterTimeSlot(writes[i], writes[i + 1], 0);
             device.Disconnect();
-            w.Set("textBox2", new TextBox { Multiline = true });
+            w.Set("tbDiagnostics", new TextBox { Multiline = true });
             w.Click(button);
-            string[] shown = w.Text("textBox2").Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+            string[] shown = w.Text("tbDiagnostics").Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
             Assert.Equal(lines, shown.Length);
             Assert.Equal(line, shown[index]);
         }
 
-        // dl (button16) lists the acquisition groups; dn (button18) selects all channels and the motion
-        // sensor, button9 only the motion sensor.
+        // ShowAcquisitionGroups (btAcquisitionGroups) lists the acquisition groups; RunChannelTest (btChannelTest) selects all channels and the motion
+        // sensor, btEnableAccel only the motion sensor.
         [Theory]
         [InlineData("", "0/AI0: 4 / 16 (2) XXXX------------|Totalsize: 4|Channels in Block: 8|Digital: 1")]
-        [InlineData("button9", "0/AI0: 4 / 16 (2) XXXX------------|1/AI4: 6 / 6 (2) XXXXXX|Totalsize: 10|Channels in Block: 14|Digital: 1")]
-        [InlineData("button18", "0/AI0: 16 / 16 (2) XXXXXXXXXXXXXXXX|1/AI4: 6 / 6 (2) XXXXXX|Totalsize: 22|Channels in Block: 26|Digital: 1")]
+        [InlineData("btEnableAccel", "0/AI0: 4 / 16 (2) XXXX------------|1/AI4: 6 / 6 (2) XXXXXX|Totalsize: 10|Channels in Block: 14|Digital: 1")]
+        [InlineData("btChannelTest", "0/AI0: 16 / 16 (2) XXXXXXXXXXXXXXXX|1/AI4: 6 / 6 (2) XXXXXX|Totalsize: 22|Channels in Block: 26|Digital: 1")]
         public void AcquisitionGroups_ShowWhatTheDebugButtonsSet(string button, string groups)
         {
             w.Get<TextBox>("tbNbOfChannels").Text = "4";
             w.Click("btSetChannels");
             if (button != "")
                 w.Click(button);
-            w.Click("button16");
-            Assert.Equal(groups, w.Text("textBox2").Replace(Environment.NewLine, "|"));
+            w.Click("btAcquisitionGroups");
+            Assert.Equal(groups, w.Text("tbDiagnostics").Replace(Environment.NewLine, "|"));
             Assert.Empty(w.Modal.Messages);
         }
 
-        // Register buttons and filter-coefficient buttons, read back with button15 (address from textBox5).
+        // Register buttons and filter-coefficient buttons, read back with btReadRegister (address from tbPollStatusOrAddress).
         [Theory]
-        [InlineData("button3", "92FF", "00000003")]
-        [InlineData("button3 button1", "92FF", "00000000")]
-        [InlineData("button2", "9F13", "00000001")]
-        [InlineData("button8", "9F12", "00000001")]
-        [InlineData("button6", "9E20", "40000000")]
-        [InlineData("button7", "600", "40000000")]
-        public void RegisterButtons_WriteWhatButton15ReadsBack(string buttons, string address, string value)
+        [InlineData("btSetReg92FFTo3", "92FF", "00000003")]
+        [InlineData("btSetReg92FFTo3 btSetReg92FFTo0", "92FF", "00000000")]
+        [InlineData("btSetReg9F13To1", "9F13", "00000001")]
+        [InlineData("btSetReg9F12To1", "9F12", "00000001")]
+        [InlineData("btFilterUnity", "9E20", "40000000")]
+        [InlineData("btFilterLowpass", "600", "40000000")]
+        public void RegisterButtons_WriteWhatReadRegisterReadsBack(string buttons, string address, string value)
         {
             foreach (string button in buttons.Split(' '))
                 w.Click(button);
-            w.Get<TextBox>("textBox5").Text = address;
-            w.Click("button15");
-            Assert.Equal(value, w.Text("textBox3"));
+            w.Get<TextBox>("tbPollStatusOrAddress").Text = address;
+            w.Click("btReadRegister");
+            Assert.Equal(value, w.Text("tbRegisterValue"));
         }
 
         // Mono here opens a document by executing it: the page, found but not executable, gives "Access
@@ -375,7 +375,7 @@ namespace Tests
         [Fact]
         public void StimulusParameters_ShowTheStimulatorOfTheSelectedHeadstage()
         {
-            w.Click("btnDeselectHeadstage");
+            w.Click("btnDeselectAllHeadstages");
             var list = w.Get<ListBox>("lbDeviceList");
             list.SelectedIndex = 3; // 1466, electrical stimulation
             w.Call("lbDeviceList_Click", list, EventArgs.Empty);

@@ -15,20 +15,20 @@ namespace W2Reg
 
         private void InitializeComponent()
         {
-            this.textBox1 = new System.Windows.Forms.TextBox();
+            this.tbDiagnostic = new System.Windows.Forms.TextBox();
             this.btClose = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
-            // textBox1
+            // tbDiagnostic
             // 
-            this.textBox1.Location = new System.Drawing.Point(12, 12);
-            this.textBox1.Multiline = true;
-            this.textBox1.Name = "textBox1";
-            this.textBox1.ReadOnly = true;
-            this.textBox1.ScrollBars = System.Windows.Forms.ScrollBars.Both;
-            this.textBox1.Size = new System.Drawing.Size(760, 400);
-            this.textBox1.TabIndex = 0;
-            this.textBox1.WordWrap = false;
+            this.tbDiagnostic.Location = new System.Drawing.Point(12, 12);
+            this.tbDiagnostic.Multiline = true;
+            this.tbDiagnostic.Name = "tbDiagnostic";
+            this.tbDiagnostic.ReadOnly = true;
+            this.tbDiagnostic.ScrollBars = System.Windows.Forms.ScrollBars.Both;
+            this.tbDiagnostic.Size = new System.Drawing.Size(760, 400);
+            this.tbDiagnostic.TabIndex = 0;
+            this.tbDiagnostic.WordWrap = false;
             // 
             // btClose
             // 
@@ -47,7 +47,7 @@ namespace W2Reg
             this.CancelButton = this.btClose;
             this.ClientSize = new System.Drawing.Size(784, 451);
             this.Controls.Add(this.btClose);
-            this.Controls.Add(this.textBox1);
+            this.Controls.Add(this.tbDiagnostic);
             this.MinimizeBox = false;
             this.Name = "CalibrationDiagnostic";
             this.ShowInTaskbar = false;
@@ -57,7 +57,7 @@ namespace W2Reg
             this.PerformLayout();
         }
 
-        internal System.Windows.Forms.TextBox textBox1;
+        internal System.Windows.Forms.TextBox tbDiagnostic;
         private System.Windows.Forms.Button btClose;
     }
 }

@@ -49,7 +49,7 @@ namespace W2Reg
             this.label12 = new System.Windows.Forms.Label();
             this.lbDeviceList = new System.Windows.Forms.ListBox();
             this.btSelectHeadstage = new System.Windows.Forms.Button();
-            this.btnDeselectHeadstage = new System.Windows.Forms.Button();
+            this.btnDeselectAllHeadstages = new System.Windows.Forms.Button();
             this.lblTimeslotHeader = new System.Windows.Forms.Label();
             this.lblTimeslot0 = new System.Windows.Forms.Label();
             this.tbTimeslot0 = new System.Windows.Forms.TextBox();
@@ -109,7 +109,7 @@ namespace W2Reg
             this.tbUserDefinedName = new System.Windows.Forms.TextBox();
             this.btReadUserDefinedName = new System.Windows.Forms.Button();
             this.btWriteUserDefinedName = new System.Windows.Forms.Button();
-            this.tbGetClockCorrection = new System.Windows.Forms.Button();
+            this.btGetClockCorrection = new System.Windows.Forms.Button();
             this.tbClockCorrection = new System.Windows.Forms.TextBox();
             this.label21 = new System.Windows.Forms.Label();
             this.tbHeadstageTypeNumber = new System.Windows.Forms.TextBox();
@@ -123,7 +123,7 @@ namespace W2Reg
             this.btSetInitialShift = new System.Windows.Forms.Button();
             this.label24 = new System.Windows.Forms.Label();
             this.cbAccelSelection = new System.Windows.Forms.ComboBox();
-            this.button9 = new System.Windows.Forms.Button();
+            this.btEnableAccel = new System.Windows.Forms.Button();
             this.btAudioOut = new System.Windows.Forms.Button();
             this.gbDacOffset = new System.Windows.Forms.GroupBox();
             this.label25 = new System.Windows.Forms.Label();
@@ -147,7 +147,7 @@ namespace W2Reg
             this.cbRedLed = new System.Windows.Forms.ComboBox();
             this.cbRedLedIntern = new System.Windows.Forms.CheckBox();
             this.cbRedLedExtern = new System.Windows.Forms.CheckBox();
-            this.button14 = new System.Windows.Forms.Button();
+            this.btReadLeds = new System.Windows.Forms.Button();
             this.gbStimulation = new System.Windows.Forms.GroupBox();
             this.label32 = new System.Windows.Forms.Label();
             this.cbStimPattern = new System.Windows.Forms.ComboBox();
@@ -165,27 +165,27 @@ namespace W2Reg
             this.btStopStim = new System.Windows.Forms.Button();
             this.btClearStimulationData = new System.Windows.Forms.Button();
             this.btGetTriggerState = new System.Windows.Forms.Button();
-            this.textBox1 = new System.Windows.Forms.TextBox();
-            this.button13 = new System.Windows.Forms.Button();
-            this.textBox5 = new System.Windows.Forms.TextBox();
+            this.tbTriggerState = new System.Windows.Forms.TextBox();
+            this.btDigitalTriggerSetup = new System.Windows.Forms.Button();
+            this.tbPollStatusOrAddress = new System.Windows.Forms.TextBox();
             this.label36 = new System.Windows.Forms.Label();
             this.gbDiagnostics = new System.Windows.Forms.GroupBox();
             this.btReadCalibRegIF = new System.Windows.Forms.Button();
             this.btReadCalibRegHS = new System.Windows.Forms.Button();
-            this.button10 = new System.Windows.Forms.Button();
-            this.button16 = new System.Windows.Forms.Button();
-            this.button18 = new System.Windows.Forms.Button();
-            this.button17 = new System.Windows.Forms.Button();
-            this.button15 = new System.Windows.Forms.Button();
-            this.textBox3 = new System.Windows.Forms.TextBox();
-            this.button6 = new System.Windows.Forms.Button();
-            this.button7 = new System.Windows.Forms.Button();
-            this.button1 = new System.Windows.Forms.Button();
-            this.button3 = new System.Windows.Forms.Button();
-            this.button2 = new System.Windows.Forms.Button();
-            this.button8 = new System.Windows.Forms.Button();
-            this.button11 = new System.Windows.Forms.Button();
-            this.textBox2 = new System.Windows.Forms.TextBox();
+            this.btHSFPGADump = new System.Windows.Forms.Button();
+            this.btAcquisitionGroups = new System.Windows.Forms.Button();
+            this.btChannelTest = new System.Windows.Forms.Button();
+            this.btBlockRead = new System.Windows.Forms.Button();
+            this.btReadRegister = new System.Windows.Forms.Button();
+            this.tbRegisterValue = new System.Windows.Forms.TextBox();
+            this.btFilterUnity = new System.Windows.Forms.Button();
+            this.btFilterLowpass = new System.Windows.Forms.Button();
+            this.btSetReg92FFTo0 = new System.Windows.Forms.Button();
+            this.btSetReg92FFTo3 = new System.Windows.Forms.Button();
+            this.btSetReg9F13To1 = new System.Windows.Forms.Button();
+            this.btSetReg9F12To1 = new System.Windows.Forms.Button();
+            this.btStatePollLoop = new System.Windows.Forms.Button();
+            this.tbDiagnostics = new System.Windows.Forms.TextBox();
             this.assignContextMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.assignHeadstageToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.unassignContextMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
@@ -614,7 +614,7 @@ namespace W2Reg
             this.gbHeadstages.Controls.Add(this.label12);
             this.gbHeadstages.Controls.Add(this.lbDeviceList);
             this.gbHeadstages.Controls.Add(this.btSelectHeadstage);
-            this.gbHeadstages.Controls.Add(this.btnDeselectHeadstage);
+            this.gbHeadstages.Controls.Add(this.btnDeselectAllHeadstages);
             this.gbHeadstages.Controls.Add(this.lblTimeslotHeader);
             this.gbHeadstages.Controls.Add(this.lblTimeslot0);
             this.gbHeadstages.Controls.Add(this.tbTimeslot0);
@@ -668,15 +668,15 @@ namespace W2Reg
             this.btSelectHeadstage.UseVisualStyleBackColor = true;
             this.btSelectHeadstage.Click += new System.EventHandler(this.btSelectHeadstage_Click);
             // 
-            // btnDeselectHeadstage
+            // btnDeselectAllHeadstages
             // 
-            this.btnDeselectHeadstage.Location = new System.Drawing.Point(116, 178);
-            this.btnDeselectHeadstage.Name = "btnDeselectHeadstage";
-            this.btnDeselectHeadstage.Size = new System.Drawing.Size(99, 23);
-            this.btnDeselectHeadstage.TabIndex = 3;
-            this.btnDeselectHeadstage.Text = "Deselect All";
-            this.btnDeselectHeadstage.UseVisualStyleBackColor = true;
-            this.btnDeselectHeadstage.Click += new System.EventHandler(this.btnDeselectHeadstage_Click);
+            this.btnDeselectAllHeadstages.Location = new System.Drawing.Point(116, 178);
+            this.btnDeselectAllHeadstages.Name = "btnDeselectAllHeadstages";
+            this.btnDeselectAllHeadstages.Size = new System.Drawing.Size(99, 23);
+            this.btnDeselectAllHeadstages.TabIndex = 3;
+            this.btnDeselectAllHeadstages.Text = "Deselect All";
+            this.btnDeselectAllHeadstages.UseVisualStyleBackColor = true;
+            this.btnDeselectAllHeadstages.Click += new System.EventHandler(this.btnDeselectAllHeadstages_Click);
             // 
             // lblTimeslotHeader
             // 
@@ -1151,7 +1151,7 @@ namespace W2Reg
             this.gbHeadstageSettings.Controls.Add(this.tbUserDefinedName);
             this.gbHeadstageSettings.Controls.Add(this.btReadUserDefinedName);
             this.gbHeadstageSettings.Controls.Add(this.btWriteUserDefinedName);
-            this.gbHeadstageSettings.Controls.Add(this.tbGetClockCorrection);
+            this.gbHeadstageSettings.Controls.Add(this.btGetClockCorrection);
             this.gbHeadstageSettings.Controls.Add(this.tbClockCorrection);
             this.gbHeadstageSettings.Controls.Add(this.label21);
             this.gbHeadstageSettings.Controls.Add(this.tbHeadstageTypeNumber);
@@ -1165,7 +1165,7 @@ namespace W2Reg
             this.gbHeadstageSettings.Controls.Add(this.btSetInitialShift);
             this.gbHeadstageSettings.Controls.Add(this.label24);
             this.gbHeadstageSettings.Controls.Add(this.cbAccelSelection);
-            this.gbHeadstageSettings.Controls.Add(this.button9);
+            this.gbHeadstageSettings.Controls.Add(this.btEnableAccel);
             this.gbHeadstageSettings.Controls.Add(this.btAudioOut);
             this.gbHeadstageSettings.Location = new System.Drawing.Point(688, 258);
             this.gbHeadstageSettings.Name = "gbHeadstageSettings";
@@ -1274,15 +1274,15 @@ namespace W2Reg
             this.btWriteUserDefinedName.UseVisualStyleBackColor = true;
             this.btWriteUserDefinedName.Click += new System.EventHandler(this.btWriteUserDefinedName_Click);
             // 
-            // tbGetClockCorrection
+            // btGetClockCorrection
             // 
-            this.tbGetClockCorrection.Location = new System.Drawing.Point(9, 121);
-            this.tbGetClockCorrection.Name = "tbGetClockCorrection";
-            this.tbGetClockCorrection.Size = new System.Drawing.Size(82, 23);
-            this.tbGetClockCorrection.TabIndex = 10;
-            this.tbGetClockCorrection.Text = "Clock Corr.";
-            this.tbGetClockCorrection.UseVisualStyleBackColor = true;
-            this.tbGetClockCorrection.Click += new System.EventHandler(this.tbGetClockCorrection_Click);
+            this.btGetClockCorrection.Location = new System.Drawing.Point(9, 121);
+            this.btGetClockCorrection.Name = "btGetClockCorrection";
+            this.btGetClockCorrection.Size = new System.Drawing.Size(82, 23);
+            this.btGetClockCorrection.TabIndex = 10;
+            this.btGetClockCorrection.Text = "Clock Corr.";
+            this.btGetClockCorrection.UseVisualStyleBackColor = true;
+            this.btGetClockCorrection.Click += new System.EventHandler(this.btGetClockCorrection_Click);
             // 
             // tbClockCorrection
             // 
@@ -1394,15 +1394,15 @@ namespace W2Reg
             this.cbAccelSelection.Size = new System.Drawing.Size(130, 21);
             this.cbAccelSelection.TabIndex = 23;
             // 
-            // button9
+            // btEnableAccel
             // 
-            this.button9.Location = new System.Drawing.Point(230, 233);
-            this.button9.Name = "button9";
-            this.button9.Size = new System.Drawing.Size(91, 23);
-            this.button9.TabIndex = 24;
-            this.button9.Text = "Enable Accel";
-            this.button9.UseVisualStyleBackColor = true;
-            this.button9.Click += new System.EventHandler(this.button9_Click);
+            this.btEnableAccel.Location = new System.Drawing.Point(230, 233);
+            this.btEnableAccel.Name = "btEnableAccel";
+            this.btEnableAccel.Size = new System.Drawing.Size(91, 23);
+            this.btEnableAccel.TabIndex = 24;
+            this.btEnableAccel.Text = "Enable Accel";
+            this.btEnableAccel.UseVisualStyleBackColor = true;
+            this.btEnableAccel.Click += new System.EventHandler(this.btEnableAccel_Click);
             // 
             // btAudioOut
             // 
@@ -1540,7 +1540,7 @@ namespace W2Reg
             this.gbLeds.Controls.Add(this.cbRedLed);
             this.gbLeds.Controls.Add(this.cbRedLedIntern);
             this.gbLeds.Controls.Add(this.cbRedLedExtern);
-            this.gbLeds.Controls.Add(this.button14);
+            this.gbLeds.Controls.Add(this.btReadLeds);
             this.gbLeds.Location = new System.Drawing.Point(688, 735);
             this.gbLeds.Name = "gbLeds";
             this.gbLeds.Size = new System.Drawing.Size(330, 105);
@@ -1638,15 +1638,15 @@ namespace W2Reg
             this.cbRedLedExtern.UseVisualStyleBackColor = true;
             this.cbRedLedExtern.CheckedChanged += new System.EventHandler(this.cbLed_CheckedChanged);
             // 
-            // button14
+            // btReadLeds
             // 
-            this.button14.Location = new System.Drawing.Point(48, 75);
-            this.button14.Name = "button14";
-            this.button14.Size = new System.Drawing.Size(104, 23);
-            this.button14.TabIndex = 8;
-            this.button14.Text = "Read LEDs";
-            this.button14.UseVisualStyleBackColor = true;
-            this.button14.Click += new System.EventHandler(this.button14_Click);
+            this.btReadLeds.Location = new System.Drawing.Point(48, 75);
+            this.btReadLeds.Name = "btReadLeds";
+            this.btReadLeds.Size = new System.Drawing.Size(104, 23);
+            this.btReadLeds.TabIndex = 8;
+            this.btReadLeds.Text = "Read LEDs";
+            this.btReadLeds.UseVisualStyleBackColor = true;
+            this.btReadLeds.Click += new System.EventHandler(this.btReadLeds_Click);
             // 
             // gbStimulation
             // 
@@ -1666,9 +1666,9 @@ namespace W2Reg
             this.gbStimulation.Controls.Add(this.btStopStim);
             this.gbStimulation.Controls.Add(this.btClearStimulationData);
             this.gbStimulation.Controls.Add(this.btGetTriggerState);
-            this.gbStimulation.Controls.Add(this.textBox1);
-            this.gbStimulation.Controls.Add(this.button13);
-            this.gbStimulation.Controls.Add(this.textBox5);
+            this.gbStimulation.Controls.Add(this.tbTriggerState);
+            this.gbStimulation.Controls.Add(this.btDigitalTriggerSetup);
+            this.gbStimulation.Controls.Add(this.tbPollStatusOrAddress);
             this.gbStimulation.Controls.Add(this.label36);
             this.gbStimulation.Location = new System.Drawing.Point(1026, 12);
             this.gbStimulation.Name = "gbStimulation";
@@ -1826,30 +1826,30 @@ namespace W2Reg
             this.btGetTriggerState.UseVisualStyleBackColor = true;
             this.btGetTriggerState.Click += new System.EventHandler(this.btGetTriggerState_Click);
             // 
-            // textBox1
+            // tbTriggerState
             // 
-            this.textBox1.Location = new System.Drawing.Point(126, 163);
-            this.textBox1.Name = "textBox1";
-            this.textBox1.ReadOnly = true;
-            this.textBox1.Size = new System.Drawing.Size(195, 20);
-            this.textBox1.TabIndex = 16;
+            this.tbTriggerState.Location = new System.Drawing.Point(126, 163);
+            this.tbTriggerState.Name = "tbTriggerState";
+            this.tbTriggerState.ReadOnly = true;
+            this.tbTriggerState.Size = new System.Drawing.Size(195, 20);
+            this.tbTriggerState.TabIndex = 16;
             // 
-            // button13
+            // btDigitalTriggerSetup
             // 
-            this.button13.Location = new System.Drawing.Point(9, 194);
-            this.button13.Name = "button13";
-            this.button13.Size = new System.Drawing.Size(113, 23);
-            this.button13.TabIndex = 17;
-            this.button13.Text = "Digital Trigger Setup";
-            this.button13.UseVisualStyleBackColor = true;
-            this.button13.Click += new System.EventHandler(this.button13_Click);
+            this.btDigitalTriggerSetup.Location = new System.Drawing.Point(9, 194);
+            this.btDigitalTriggerSetup.Name = "btDigitalTriggerSetup";
+            this.btDigitalTriggerSetup.Size = new System.Drawing.Size(113, 23);
+            this.btDigitalTriggerSetup.TabIndex = 17;
+            this.btDigitalTriggerSetup.Text = "Digital Trigger Setup";
+            this.btDigitalTriggerSetup.UseVisualStyleBackColor = true;
+            this.btDigitalTriggerSetup.Click += new System.EventHandler(this.btDigitalTriggerSetup_Click);
             // 
-            // textBox5
+            // tbPollStatusOrAddress
             // 
-            this.textBox5.Location = new System.Drawing.Point(126, 195);
-            this.textBox5.Name = "textBox5";
-            this.textBox5.Size = new System.Drawing.Size(195, 20);
-            this.textBox5.TabIndex = 18;
+            this.tbPollStatusOrAddress.Location = new System.Drawing.Point(126, 195);
+            this.tbPollStatusOrAddress.Name = "tbPollStatusOrAddress";
+            this.tbPollStatusOrAddress.Size = new System.Drawing.Size(195, 20);
+            this.tbPollStatusOrAddress.TabIndex = 18;
             // 
             // label36
             // 
@@ -1863,20 +1863,20 @@ namespace W2Reg
             // 
             this.gbDiagnostics.Controls.Add(this.btReadCalibRegIF);
             this.gbDiagnostics.Controls.Add(this.btReadCalibRegHS);
-            this.gbDiagnostics.Controls.Add(this.button10);
-            this.gbDiagnostics.Controls.Add(this.button16);
-            this.gbDiagnostics.Controls.Add(this.button18);
-            this.gbDiagnostics.Controls.Add(this.button17);
-            this.gbDiagnostics.Controls.Add(this.button15);
-            this.gbDiagnostics.Controls.Add(this.textBox3);
-            this.gbDiagnostics.Controls.Add(this.button6);
-            this.gbDiagnostics.Controls.Add(this.button7);
-            this.gbDiagnostics.Controls.Add(this.button1);
-            this.gbDiagnostics.Controls.Add(this.button3);
-            this.gbDiagnostics.Controls.Add(this.button2);
-            this.gbDiagnostics.Controls.Add(this.button8);
-            this.gbDiagnostics.Controls.Add(this.button11);
-            this.gbDiagnostics.Controls.Add(this.textBox2);
+            this.gbDiagnostics.Controls.Add(this.btHSFPGADump);
+            this.gbDiagnostics.Controls.Add(this.btAcquisitionGroups);
+            this.gbDiagnostics.Controls.Add(this.btChannelTest);
+            this.gbDiagnostics.Controls.Add(this.btBlockRead);
+            this.gbDiagnostics.Controls.Add(this.btReadRegister);
+            this.gbDiagnostics.Controls.Add(this.tbRegisterValue);
+            this.gbDiagnostics.Controls.Add(this.btFilterUnity);
+            this.gbDiagnostics.Controls.Add(this.btFilterLowpass);
+            this.gbDiagnostics.Controls.Add(this.btSetReg92FFTo0);
+            this.gbDiagnostics.Controls.Add(this.btSetReg92FFTo3);
+            this.gbDiagnostics.Controls.Add(this.btSetReg9F13To1);
+            this.gbDiagnostics.Controls.Add(this.btSetReg9F12To1);
+            this.gbDiagnostics.Controls.Add(this.btStatePollLoop);
+            this.gbDiagnostics.Controls.Add(this.tbDiagnostics);
             this.gbDiagnostics.Location = new System.Drawing.Point(1026, 273);
             this.gbDiagnostics.Name = "gbDiagnostics";
             this.gbDiagnostics.Size = new System.Drawing.Size(330, 567);
@@ -1904,144 +1904,144 @@ namespace W2Reg
             this.btReadCalibRegHS.UseVisualStyleBackColor = true;
             this.btReadCalibRegHS.Click += new System.EventHandler(this.btReadCalibRegHS_Click);
             // 
-            // button10
+            // btHSFPGADump
             // 
-            this.button10.Location = new System.Drawing.Point(217, 20);
-            this.button10.Name = "button10";
-            this.button10.Size = new System.Drawing.Size(104, 23);
-            this.button10.TabIndex = 2;
-            this.button10.Text = "HS FPGA Dump";
-            this.button10.UseVisualStyleBackColor = true;
-            this.button10.Click += new System.EventHandler(this.button10_Click);
+            this.btHSFPGADump.Location = new System.Drawing.Point(217, 20);
+            this.btHSFPGADump.Name = "btHSFPGADump";
+            this.btHSFPGADump.Size = new System.Drawing.Size(104, 23);
+            this.btHSFPGADump.TabIndex = 2;
+            this.btHSFPGADump.Text = "HS FPGA Dump";
+            this.btHSFPGADump.UseVisualStyleBackColor = true;
+            this.btHSFPGADump.Click += new System.EventHandler(this.btHSFPGADump_Click);
             // 
-            // button16
+            // btAcquisitionGroups
             // 
-            this.button16.Location = new System.Drawing.Point(9, 48);
-            this.button16.Name = "button16";
-            this.button16.Size = new System.Drawing.Size(100, 23);
-            this.button16.TabIndex = 3;
-            this.button16.Text = "Acq. Groups";
-            this.button16.UseVisualStyleBackColor = true;
-            this.button16.Click += new System.EventHandler(this.button16_Click);
+            this.btAcquisitionGroups.Location = new System.Drawing.Point(9, 48);
+            this.btAcquisitionGroups.Name = "btAcquisitionGroups";
+            this.btAcquisitionGroups.Size = new System.Drawing.Size(100, 23);
+            this.btAcquisitionGroups.TabIndex = 3;
+            this.btAcquisitionGroups.Text = "Acq. Groups";
+            this.btAcquisitionGroups.UseVisualStyleBackColor = true;
+            this.btAcquisitionGroups.Click += new System.EventHandler(this.btAcquisitionGroups_Click);
             // 
-            // button18
+            // btChannelTest
             // 
-            this.button18.Location = new System.Drawing.Point(113, 48);
-            this.button18.Name = "button18";
-            this.button18.Size = new System.Drawing.Size(100, 23);
-            this.button18.TabIndex = 4;
-            this.button18.Text = "Channel Test";
-            this.button18.UseVisualStyleBackColor = true;
-            this.button18.Click += new System.EventHandler(this.button18_Click);
+            this.btChannelTest.Location = new System.Drawing.Point(113, 48);
+            this.btChannelTest.Name = "btChannelTest";
+            this.btChannelTest.Size = new System.Drawing.Size(100, 23);
+            this.btChannelTest.TabIndex = 4;
+            this.btChannelTest.Text = "Channel Test";
+            this.btChannelTest.UseVisualStyleBackColor = true;
+            this.btChannelTest.Click += new System.EventHandler(this.btChannelTest_Click);
             // 
-            // button17
+            // btBlockRead
             // 
-            this.button17.Location = new System.Drawing.Point(217, 48);
-            this.button17.Name = "button17";
-            this.button17.Size = new System.Drawing.Size(104, 23);
-            this.button17.TabIndex = 5;
-            this.button17.Text = "Block Read";
-            this.button17.UseVisualStyleBackColor = true;
-            this.button17.Click += new System.EventHandler(this.button17_Click);
+            this.btBlockRead.Location = new System.Drawing.Point(217, 48);
+            this.btBlockRead.Name = "btBlockRead";
+            this.btBlockRead.Size = new System.Drawing.Size(104, 23);
+            this.btBlockRead.TabIndex = 5;
+            this.btBlockRead.Text = "Block Read";
+            this.btBlockRead.UseVisualStyleBackColor = true;
+            this.btBlockRead.Click += new System.EventHandler(this.btBlockRead_Click);
             // 
-            // button15
+            // btReadRegister
             // 
-            this.button15.Location = new System.Drawing.Point(9, 76);
-            this.button15.Name = "button15";
-            this.button15.Size = new System.Drawing.Size(100, 23);
-            this.button15.TabIndex = 6;
-            this.button15.Text = "Read Register";
-            this.button15.UseVisualStyleBackColor = true;
-            this.button15.Click += new System.EventHandler(this.button15_Click);
+            this.btReadRegister.Location = new System.Drawing.Point(9, 76);
+            this.btReadRegister.Name = "btReadRegister";
+            this.btReadRegister.Size = new System.Drawing.Size(100, 23);
+            this.btReadRegister.TabIndex = 6;
+            this.btReadRegister.Text = "Read Register";
+            this.btReadRegister.UseVisualStyleBackColor = true;
+            this.btReadRegister.Click += new System.EventHandler(this.btReadRegister_Click);
             // 
-            // textBox3
+            // tbRegisterValue
             // 
-            this.textBox3.Location = new System.Drawing.Point(113, 77);
-            this.textBox3.Name = "textBox3";
-            this.textBox3.ReadOnly = true;
-            this.textBox3.Size = new System.Drawing.Size(100, 20);
-            this.textBox3.TabIndex = 7;
+            this.tbRegisterValue.Location = new System.Drawing.Point(113, 77);
+            this.tbRegisterValue.Name = "tbRegisterValue";
+            this.tbRegisterValue.ReadOnly = true;
+            this.tbRegisterValue.Size = new System.Drawing.Size(100, 20);
+            this.tbRegisterValue.TabIndex = 7;
             // 
-            // button6
+            // btFilterUnity
             // 
-            this.button6.Location = new System.Drawing.Point(217, 76);
-            this.button6.Name = "button6";
-            this.button6.Size = new System.Drawing.Size(104, 23);
-            this.button6.TabIndex = 8;
-            this.button6.Text = "Filter Unity";
-            this.button6.UseVisualStyleBackColor = true;
-            this.button6.Click += new System.EventHandler(this.button6_Click);
+            this.btFilterUnity.Location = new System.Drawing.Point(217, 76);
+            this.btFilterUnity.Name = "btFilterUnity";
+            this.btFilterUnity.Size = new System.Drawing.Size(104, 23);
+            this.btFilterUnity.TabIndex = 8;
+            this.btFilterUnity.Text = "Filter Unity";
+            this.btFilterUnity.UseVisualStyleBackColor = true;
+            this.btFilterUnity.Click += new System.EventHandler(this.btFilterUnity_Click);
             // 
-            // button7
+            // btFilterLowpass
             // 
-            this.button7.Location = new System.Drawing.Point(9, 104);
-            this.button7.Name = "button7";
-            this.button7.Size = new System.Drawing.Size(100, 23);
-            this.button7.TabIndex = 9;
-            this.button7.Text = "Filter Lowpass";
-            this.button7.UseVisualStyleBackColor = true;
-            this.button7.Click += new System.EventHandler(this.button7_Click);
+            this.btFilterLowpass.Location = new System.Drawing.Point(9, 104);
+            this.btFilterLowpass.Name = "btFilterLowpass";
+            this.btFilterLowpass.Size = new System.Drawing.Size(100, 23);
+            this.btFilterLowpass.TabIndex = 9;
+            this.btFilterLowpass.Text = "Filter Lowpass";
+            this.btFilterLowpass.UseVisualStyleBackColor = true;
+            this.btFilterLowpass.Click += new System.EventHandler(this.btFilterLowpass_Click);
             // 
-            // button1
+            // btSetReg92FFTo0
             // 
-            this.button1.Location = new System.Drawing.Point(113, 104);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(100, 23);
-            this.button1.TabIndex = 10;
-            this.button1.Text = "0x92FF = 0";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.btSetReg92FFTo0.Location = new System.Drawing.Point(113, 104);
+            this.btSetReg92FFTo0.Name = "btSetReg92FFTo0";
+            this.btSetReg92FFTo0.Size = new System.Drawing.Size(100, 23);
+            this.btSetReg92FFTo0.TabIndex = 10;
+            this.btSetReg92FFTo0.Text = "0x92FF = 0";
+            this.btSetReg92FFTo0.UseVisualStyleBackColor = true;
+            this.btSetReg92FFTo0.Click += new System.EventHandler(this.btSetReg92FFTo0_Click);
             // 
-            // button3
+            // btSetReg92FFTo3
             // 
-            this.button3.Location = new System.Drawing.Point(217, 104);
-            this.button3.Name = "button3";
-            this.button3.Size = new System.Drawing.Size(104, 23);
-            this.button3.TabIndex = 11;
-            this.button3.Text = "0x92FF = 3";
-            this.button3.UseVisualStyleBackColor = true;
-            this.button3.Click += new System.EventHandler(this.button3_Click_1);
+            this.btSetReg92FFTo3.Location = new System.Drawing.Point(217, 104);
+            this.btSetReg92FFTo3.Name = "btSetReg92FFTo3";
+            this.btSetReg92FFTo3.Size = new System.Drawing.Size(104, 23);
+            this.btSetReg92FFTo3.TabIndex = 11;
+            this.btSetReg92FFTo3.Text = "0x92FF = 3";
+            this.btSetReg92FFTo3.UseVisualStyleBackColor = true;
+            this.btSetReg92FFTo3.Click += new System.EventHandler(this.btSetReg92FFTo3_Click);
             // 
-            // button2
+            // btSetReg9F13To1
             // 
-            this.button2.Location = new System.Drawing.Point(9, 132);
-            this.button2.Name = "button2";
-            this.button2.Size = new System.Drawing.Size(100, 23);
-            this.button2.TabIndex = 12;
-            this.button2.Text = "0x9F13 = 1";
-            this.button2.UseVisualStyleBackColor = true;
-            this.button2.Click += new System.EventHandler(this.button2_Click);
+            this.btSetReg9F13To1.Location = new System.Drawing.Point(9, 132);
+            this.btSetReg9F13To1.Name = "btSetReg9F13To1";
+            this.btSetReg9F13To1.Size = new System.Drawing.Size(100, 23);
+            this.btSetReg9F13To1.TabIndex = 12;
+            this.btSetReg9F13To1.Text = "0x9F13 = 1";
+            this.btSetReg9F13To1.UseVisualStyleBackColor = true;
+            this.btSetReg9F13To1.Click += new System.EventHandler(this.btSetReg9F13To1_Click);
             // 
-            // button8
+            // btSetReg9F12To1
             // 
-            this.button8.Location = new System.Drawing.Point(113, 132);
-            this.button8.Name = "button8";
-            this.button8.Size = new System.Drawing.Size(100, 23);
-            this.button8.TabIndex = 13;
-            this.button8.Text = "0x9F12 = 1";
-            this.button8.UseVisualStyleBackColor = true;
-            this.button8.Click += new System.EventHandler(this.button8_Click);
+            this.btSetReg9F12To1.Location = new System.Drawing.Point(113, 132);
+            this.btSetReg9F12To1.Name = "btSetReg9F12To1";
+            this.btSetReg9F12To1.Size = new System.Drawing.Size(100, 23);
+            this.btSetReg9F12To1.TabIndex = 13;
+            this.btSetReg9F12To1.Text = "0x9F12 = 1";
+            this.btSetReg9F12To1.UseVisualStyleBackColor = true;
+            this.btSetReg9F12To1.Click += new System.EventHandler(this.btSetReg9F12To1_Click);
             // 
-            // button11
+            // btStatePollLoop
             // 
-            this.button11.Location = new System.Drawing.Point(217, 132);
-            this.button11.Name = "button11";
-            this.button11.Size = new System.Drawing.Size(104, 23);
-            this.button11.TabIndex = 14;
-            this.button11.Text = "State Poll Loop";
-            this.button11.UseVisualStyleBackColor = true;
-            this.button11.Click += new System.EventHandler(this.button11_Click);
+            this.btStatePollLoop.Location = new System.Drawing.Point(217, 132);
+            this.btStatePollLoop.Name = "btStatePollLoop";
+            this.btStatePollLoop.Size = new System.Drawing.Size(104, 23);
+            this.btStatePollLoop.TabIndex = 14;
+            this.btStatePollLoop.Text = "State Poll Loop";
+            this.btStatePollLoop.UseVisualStyleBackColor = true;
+            this.btStatePollLoop.Click += new System.EventHandler(this.btStatePollLoop_Click);
             // 
-            // textBox2
+            // tbDiagnostics
             // 
-            this.textBox2.Location = new System.Drawing.Point(9, 162);
-            this.textBox2.Multiline = true;
-            this.textBox2.Name = "textBox2";
-            this.textBox2.ReadOnly = true;
-            this.textBox2.ScrollBars = System.Windows.Forms.ScrollBars.Both;
-            this.textBox2.Size = new System.Drawing.Size(313, 395);
-            this.textBox2.TabIndex = 15;
-            this.textBox2.WordWrap = false;
+            this.tbDiagnostics.Location = new System.Drawing.Point(9, 162);
+            this.tbDiagnostics.Multiline = true;
+            this.tbDiagnostics.Name = "tbDiagnostics";
+            this.tbDiagnostics.ReadOnly = true;
+            this.tbDiagnostics.ScrollBars = System.Windows.Forms.ScrollBars.Both;
+            this.tbDiagnostics.Size = new System.Drawing.Size(313, 395);
+            this.tbDiagnostics.TabIndex = 15;
+            this.tbDiagnostics.WordWrap = false;
             // 
             // assignContextMenu
             // 
@@ -2174,7 +2174,7 @@ namespace W2Reg
         private System.Windows.Forms.Label label12;
         private System.Windows.Forms.ListBox lbDeviceList;
         private System.Windows.Forms.Button btSelectHeadstage;
-        private System.Windows.Forms.Button btnDeselectHeadstage;
+        private System.Windows.Forms.Button btnDeselectAllHeadstages;
         private System.Windows.Forms.Label lblTimeslotHeader;
         private System.Windows.Forms.Label lblTimeslot0;
         private System.Windows.Forms.TextBox tbTimeslot0;
@@ -2233,7 +2233,7 @@ namespace W2Reg
         private System.Windows.Forms.TextBox tbUserDefinedName;
         private System.Windows.Forms.Button btReadUserDefinedName;
         private System.Windows.Forms.Button btWriteUserDefinedName;
-        private System.Windows.Forms.Button tbGetClockCorrection;
+        private System.Windows.Forms.Button btGetClockCorrection;
         private System.Windows.Forms.TextBox tbClockCorrection;
         private System.Windows.Forms.Label label21;
         private System.Windows.Forms.TextBox tbHeadstageTypeNumber;
@@ -2247,7 +2247,7 @@ namespace W2Reg
         private System.Windows.Forms.Button btSetInitialShift;
         private System.Windows.Forms.Label label24;
         private System.Windows.Forms.ComboBox cbAccelSelection;
-        private System.Windows.Forms.Button button9;
+        private System.Windows.Forms.Button btEnableAccel;
         private System.Windows.Forms.Button btAudioOut;
         private System.Windows.Forms.GroupBox gbDacOffset;
         private System.Windows.Forms.Label label25;
@@ -2271,7 +2271,7 @@ namespace W2Reg
         private System.Windows.Forms.ComboBox cbRedLed;
         private System.Windows.Forms.CheckBox cbRedLedIntern;
         private System.Windows.Forms.CheckBox cbRedLedExtern;
-        private System.Windows.Forms.Button button14;
+        private System.Windows.Forms.Button btReadLeds;
         private System.Windows.Forms.GroupBox gbStimulation;
         private System.Windows.Forms.Label label32;
         private System.Windows.Forms.ComboBox cbStimPattern;
@@ -2289,27 +2289,27 @@ namespace W2Reg
         private System.Windows.Forms.Button btStopStim;
         private System.Windows.Forms.Button btClearStimulationData;
         private System.Windows.Forms.Button btGetTriggerState;
-        private System.Windows.Forms.TextBox textBox1;
-        private System.Windows.Forms.Button button13;
-        private System.Windows.Forms.TextBox textBox5;
+        private System.Windows.Forms.TextBox tbTriggerState;
+        private System.Windows.Forms.Button btDigitalTriggerSetup;
+        private System.Windows.Forms.TextBox tbPollStatusOrAddress;
         private System.Windows.Forms.Label label36;
         private System.Windows.Forms.GroupBox gbDiagnostics;
         private System.Windows.Forms.Button btReadCalibRegIF;
         private System.Windows.Forms.Button btReadCalibRegHS;
-        private System.Windows.Forms.Button button10;
-        private System.Windows.Forms.Button button16;
-        private System.Windows.Forms.Button button18;
-        private System.Windows.Forms.Button button17;
-        private System.Windows.Forms.Button button15;
-        private System.Windows.Forms.TextBox textBox3;
-        private System.Windows.Forms.Button button6;
-        private System.Windows.Forms.Button button7;
-        private System.Windows.Forms.Button button1;
-        private System.Windows.Forms.Button button3;
-        private System.Windows.Forms.Button button2;
-        private System.Windows.Forms.Button button8;
-        private System.Windows.Forms.Button button11;
-        private System.Windows.Forms.TextBox textBox2;
+        private System.Windows.Forms.Button btHSFPGADump;
+        private System.Windows.Forms.Button btAcquisitionGroups;
+        private System.Windows.Forms.Button btChannelTest;
+        private System.Windows.Forms.Button btBlockRead;
+        private System.Windows.Forms.Button btReadRegister;
+        private System.Windows.Forms.TextBox tbRegisterValue;
+        private System.Windows.Forms.Button btFilterUnity;
+        private System.Windows.Forms.Button btFilterLowpass;
+        private System.Windows.Forms.Button btSetReg92FFTo0;
+        private System.Windows.Forms.Button btSetReg92FFTo3;
+        private System.Windows.Forms.Button btSetReg9F13To1;
+        private System.Windows.Forms.Button btSetReg9F12To1;
+        private System.Windows.Forms.Button btStatePollLoop;
+        private System.Windows.Forms.TextBox tbDiagnostics;
         private System.Windows.Forms.ContextMenuStrip assignContextMenu;
         private System.Windows.Forms.ToolStripMenuItem assignHeadstageToolStripMenuItem;
         private System.Windows.Forms.ContextMenuStrip unassignContextMenu;

@@ -355,9 +355,9 @@ namespace W2Reg
             }
         }
 
-        private void button18_Click(object sender, EventArgs e)
+        private void btChannelTest_Click(object sender, EventArgs e)
         {
-            SendDevice(dn);
+            SendDevice(RunChannelTest);
         }
     }
 }

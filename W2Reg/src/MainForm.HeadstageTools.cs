@@ -62,12 +62,12 @@ namespace W2Reg
                 });
 
             CalibrationDiagnostic dlg = new CalibrationDiagnostic();
-            dlg.textBox1.Text = txt;
+            dlg.tbDiagnostic.Text = txt;
             dlg.ShowDialog();
             dlg.Dispose();
         }
 
-        private void button9_Click(object sender, EventArgs e)
+        private void btEnableAccel_Click(object sender, EventArgs e)
         {
             SendDevice((device,func) =>
             {
@@ -80,21 +80,21 @@ namespace W2Reg
 
         }
 
-        private void button10_Click(object sender, EventArgs e)
+        private void btHSFPGADump_Click(object sender, EventArgs e)
         {
             SendDevice((device) =>
             {
-                textBox2.Text = "";
+                tbDiagnostics.Text = "";
 
                 for (UInt32 iter = 0; iter < 2; iter++)
                 {
                     WriteHSFPGARegister(device, 0x50, 0x01000000 * iter);
 
                     UInt32 last_pos = ReadHSFPGARegister(device, 0x42);
-                    textBox2.Text += "Last_pos: " + last_pos.ToString() + Environment.NewLine;
+                    tbDiagnostics.Text += "Last_pos: " + last_pos.ToString() + Environment.NewLine;
 
                     UInt32 repeat = ReadHSFPGARegister(device, 0x43);
-                    textBox2.Text += "Repeat: " + repeat.ToString() + Environment.NewLine;
+                    tbDiagnostics.Text += "Repeat: " + repeat.ToString() + Environment.NewLine;
 
 
                     for (UInt32 pos = 0; pos <= 256; pos++)
@@ -115,7 +115,7 @@ namespace W2Reg
                         UInt32 dac = pindac & 0xFFFF;
                         UInt32 ll = loop >> 8;
                         UInt32 lr = loop & 255;
-                        textBox2.Text += pos.ToString() + ") time, pin, dac, current, loop, left: " + time.ToString("x4") + " " + pin + " " + dac + " " + current + " " + ll + " " + lr + " / " + left + Environment.NewLine;
+                        tbDiagnostics.Text += pos.ToString() + ") time, pin, dac, current, loop, left: " + time.ToString("x4") + " " + pin + " " + dac + " " + current + " " + ll + " " + lr + " / " + left + Environment.NewLine;
                     }
                 }
             });
@@ -360,7 +360,7 @@ namespace W2Reg
             }
         }
 
-        private void button11_Click(object sender, EventArgs e)
+        private void btStatePollLoop_Click(object sender, EventArgs e)
         {
             SendDevice((device,func) =>
             {
@@ -382,7 +382,7 @@ namespace W2Reg
             Rescan();
         }
 
-        private void button13_Click(object sender, EventArgs e)
+        private void btDigitalTriggerSetup_Click(object sender, EventArgs e)
         {
             // The handler is attached before Connect so that status events raised right after
             // connecting are not missed.
@@ -419,7 +419,7 @@ namespace W2Reg
             }
             else
             {
-                textBox5.Text = status.ToString("X");
+                tbPollStatusOrAddress.Text = status.ToString("X");
             }
         }
 
@@ -476,7 +476,7 @@ namespace W2Reg
             LedInRead = false;
         }
 
-        private void button14_Click(object sender, EventArgs e)
+        private void btReadLeds_Click(object sender, EventArgs e)
         {
             GetLed();
         }
@@ -530,18 +530,18 @@ namespace W2Reg
             dlg.ShowDialog();
         }
 
-        private void button15_Click(object sender, EventArgs e)
+        private void btReadRegister_Click(object sender, EventArgs e)
         {
             uint address;
-            // textBox5 also receives the poll status in hex, so it may already hold a status
+            // tbPollStatusOrAddress also receives the poll status in hex, so it may already hold a status
             // rather than an address. A failed parse reads register 0.
-            uint.TryParse(textBox5.Text, System.Globalization.NumberStyles.HexNumber, null, out address);
+            uint.TryParse(tbPollStatusOrAddress.Text, System.Globalization.NumberStyles.HexNumber, null, out address);
 
             SendDevice((device) =>
             {
 
                 uint value = device.ReadRegister(address);
-                textBox3.Text = value.ToString("X8");
+                tbRegisterValue.Text = value.ToString("X8");
             });
         }
 
@@ -573,16 +573,16 @@ namespace W2Reg
             }
         }
 
-        private void button16_Click(object sender, EventArgs e)
+        private void btAcquisitionGroups_Click(object sender, EventArgs e)
         {
-            textBox2.Text = string.Empty;
+            tbDiagnostics.Text = string.Empty;
 
-            SendDevice(dl);
+            SendDevice(ShowAcquisitionGroups);
         }
 
-        private void button17_Click(object sender, EventArgs e)
+        private void btBlockRead_Click(object sender, EventArgs e)
         {
-            textBox2.Text = string.Empty;
+            tbDiagnostics.Text = string.Empty;
             SendDevice((device,func) =>
                 {
                     uint addr = 0x200;
@@ -592,8 +592,8 @@ namespace W2Reg
                     for (; addr <= 0x210; addr += 2)
                     {
                         uint regval = device.ReadRegisterTimeSlot(0x9384, 0);
-                        textBox2.Text += regval.ToString("X8");
-                        textBox2.Text += Environment.NewLine;
+                        tbDiagnostics.Text += regval.ToString("X8");
+                        tbDiagnostics.Text += Environment.NewLine;
                     }
                 });
         }

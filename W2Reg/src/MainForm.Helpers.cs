@@ -119,7 +119,7 @@ namespace W2Reg
         /// Runs only against the headstage chosen in cbHSSelection, and any USB exception is
         /// swallowed, so a failure part way leaves the earlier settings applied.
         /// </summary>
-        void dn(CMeaUSBDeviceNet device, CW2100_FunctionNet func)
+        void RunChannelTest(CMeaUSBDeviceNet device, CW2100_FunctionNet func)
         {
             try
             {
@@ -155,10 +155,10 @@ namespace W2Reg
         }
 
         /// <summary>
-        /// Appends one line per channel group to textBox2 and never clears it, so repeated runs
+        /// Appends one line per channel group to tbDiagnostics and never clears it, so repeated runs
         /// accumulate text.
         /// </summary>
-        void dl(CMeaUSBDeviceNet device, CW2100_FunctionNet func)
+        void ShowAcquisitionGroups(CMeaUSBDeviceNet device, CW2100_FunctionNet func)
         {
             CW2100DacqGroupChannelSelectionNet grouphelper = new CW2100DacqGroupChannelSelectionNet(device);
             grouphelper.GetDeviceGroupChannelInfos();
@@ -179,13 +179,13 @@ namespace W2Reg
 
                 // Shows enabled count / total channels (sample size), then one X or - per channel
                 // in group order.
-                textBox2.Text += i + "/" + id + ": " + size + " / " + channels + " (" + samplesize + ") ";
+                tbDiagnostics.Text += i + "/" + id + ": " + size + " / " + channels + " (" + samplesize + ") ";
                 foreach (var e in enabled)
                 {
-                    textBox2.Text += e ? "X" : "-";
+                    tbDiagnostics.Text += e ? "X" : "-";
                 }
 
-                textBox2.Text += Environment.NewLine;
+                tbDiagnostics.Text += Environment.NewLine;
 
                 // Sums enabled channels times sample size over all groups; for example 4 enabled
                 // channels of size 2 plus 8 of size 1 give 16.
@@ -194,16 +194,16 @@ namespace W2Reg
             }
             // Prints half the sum, so 16 is shown as 8, with integer division dropping an odd
             // remainder.
-            textBox2.Text += "Totalsize: " + (totalsize / 2) + Environment.NewLine;
+            tbDiagnostics.Text += "Totalsize: " + (totalsize / 2) + Environment.NewLine;
 
             int cib = device.GetChannelsInBlock(0);
-            textBox2.Text += "Channels in Block: " + cib + Environment.NewLine;
+            tbDiagnostics.Text += "Channels in Block: " + cib + Environment.NewLine;
 
             int nai, ndi, nfi, nci, nri;
 
             // Only the digital count from the channel layout is shown.
             device.GetChannelLayout(out nai, out ndi, out nfi, out nci, out nri, 0);
-            textBox2.Text += "Digital: " + ndi;
+            tbDiagnostics.Text += "Digital: " + ndi;
 
         }
 

@@ -128,7 +128,7 @@ namespace W2Reg
 			ReadFilterParameters();
 		}
 		
-		private void button1_Click(object sender, EventArgs e)
+		private void btSetReg92FFTo0_Click(object sender, EventArgs e)
 		{
 			SendDevice(delegate(CMeaUSBDeviceNet device)
 			{
@@ -136,7 +136,7 @@ namespace W2Reg
 			});
 		}
 		
-		private void button2_Click(object sender, EventArgs e)
+		private void btSetReg9F13To1_Click(object sender, EventArgs e)
 		{
 			SendDevice(delegate(CMeaUSBDeviceNet device)
 			{
@@ -144,7 +144,7 @@ namespace W2Reg
 			});
 		}
 		
-		private void button3_Click_1(object sender, EventArgs e)
+		private void btSetReg92FFTo3_Click(object sender, EventArgs e)
 		{
 			SendDevice(delegate(CMeaUSBDeviceNet device)
 			{
@@ -343,7 +343,7 @@ namespace W2Reg
 				{
 					// Register 37504 is read per selected time slot and shown in hex.
 					triggerState = device.ReadRegisterTimeSlot(37504u, cbHSSelection.SelectedIndex);
-					textBox1.Text = triggerState.ToString("X");
+					tbTriggerState.Text = triggerState.ToString("X");
 				});
 				Application.DoEvents();
 				Thread.Sleep(10);
@@ -356,7 +356,7 @@ namespace W2Reg
 			SendDevice(delegate(CMeaUSBDeviceNet device)
 			{
 				var triggerState = device.ReadRegisterTimeSlot(37504u, cbHSSelection.SelectedIndex);
-				textBox1.Text = triggerState.ToString("X");
+				tbTriggerState.Text = triggerState.ToString("X");
 			});
 		}
 		
@@ -395,7 +395,7 @@ namespace W2Reg
 			});
 		}
 		
-		private void button7_Click(object sender, EventArgs e)
+		private void btFilterLowpass_Click(object sender, EventArgs e)
 		{
 			SendDevice(delegate(CMeaUSBDeviceNet device)
 			{
@@ -429,7 +429,7 @@ namespace W2Reg
 			});
 		}
 		
-		private void button8_Click(object sender, EventArgs e)
+		private void btSetReg9F12To1_Click(object sender, EventArgs e)
 		{
 			SendDevice(delegate(CMeaUSBDeviceNet device)
 			{
@@ -437,7 +437,7 @@ namespace W2Reg
 			});
 		}
 		
-		private void button6_Click(object sender, EventArgs e)
+		private void btFilterUnity_Click(object sender, EventArgs e)
 		{
 			SendDevice(delegate(CMeaUSBDeviceNet device)
 			{
@@ -755,7 +755,7 @@ namespace W2Reg
 			});
 			using (CalibrationDiagnostic dlg = new CalibrationDiagnostic
 			{
-				textBox1 = 
+				tbDiagnostic = 
 				{
 					Text = text
 				}

@@ -40,21 +40,20 @@ namespace W2Reg
         }
 
         /// <summary>
-        /// Clicking an item toggles it. The final selection is every item that is in the stored
-        /// selection or in the list box selection, but not in both.
+        /// Clicking an item toggles it in the list box. The stored selection then follows the list
+        /// box selection.
         /// </summary>
         private void lbDeviceList_Click(object sender, EventArgs e)
         {
-            // Although named deselection, this list collects the symmetric difference: stored
-            // items that the list box still has selected are taken out, and newly selected items
-            // are added.
-            List<Branelor.Usb.HeadstageIDTypeObject> deselection = new List<Branelor.Usb.HeadstageIDTypeObject>();
+            // This list collects the new selection: the stored items that the list box still has
+            // selected, in their stored order, then the newly selected items.
+            List<Branelor.Usb.HeadstageIDTypeObject> newSelection = new List<Branelor.Usb.HeadstageIDTypeObject>();
 
             foreach (Branelor.Usb.HeadstageIDTypeObject i in SelectedHeadstages)
             {
                 if (lbDeviceList.SelectedItems.Contains(i))
                 {
-                    deselection.Add(i);
+                    newSelection.Add(i);
                 }
             }
 
@@ -65,7 +64,7 @@ namespace W2Reg
                     Branelor.Usb.HeadstageIDTypeObject idtype = (Branelor.Usb.HeadstageIDTypeObject)idt;
                     if (!SelectedHeadstages.Contains(idtype))
                     {
-                        deselection.Add(idtype);
+                        newSelection.Add(idtype);
                     }
                 }
             }
@@ -73,8 +72,8 @@ namespace W2Reg
             SelectedHeadstages.Clear();
             // Rebuild the selection. In multi-headstage mode at most four are kept and the oldest
             // is dropped first. Otherwise every add clears the list, so only the last item of the
-            // difference survives.
-            foreach (Branelor.Usb.HeadstageIDTypeObject idt in deselection)
+            // new selection survives.
+            foreach (Branelor.Usb.HeadstageIDTypeObject idt in newSelection)
             {
                 if (cbMultiHeadstageMode.Checked)
                 {
@@ -110,11 +109,11 @@ namespace W2Reg
             SelectHeadstageFromDeviceListControl();
         }
 
-        private void btnDeselectHeadstage_Click(object sender, EventArgs e)
+        private void btnDeselectAllHeadstages_Click(object sender, EventArgs e)
         {
-            DeselectHeadstageFromDevice();
+            DeselectAllHeadstagesFromDevice();
         }
-        private void DeselectHeadstageFromDevice()
+        private void DeselectAllHeadstagesFromDevice()
         {
             Cursor.Current = Cursors.WaitCursor;
             // Deselect all assigned headstages
@@ -871,7 +870,7 @@ namespace W2Reg
 
         }
 
-        private void tbGetClockCorrection_Click(object sender, EventArgs e)
+        private void btGetClockCorrection_Click(object sender, EventArgs e)
         {
             SendDevice(delegate (Branelor.Usb.CMeaUSBDeviceNet device, Branelor.Usb.CW2100_FunctionNet func)
             {
