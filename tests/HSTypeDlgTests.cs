@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Tests
 {
-    // HSTypeDlg's own rules (issue 5, job 8): the code given is shown in the buttons once the dialog is
+    // HSTypeDlg's own rules: the code given is shown in the buttons once the dialog is
     // shown, and Type builds the code back from them.
     public class HSTypeDlgTests : IDisposable
     {

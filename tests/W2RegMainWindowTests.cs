@@ -1,4 +1,4 @@
-// W2Reg's main window, jobs 1-6 of issue 5 (start, working frequency, headstages, selected headstage, headstage
+// W2Reg's main window (start, working frequency, headstages, selected headstage, headstage
 // settings, stimulation), driven through its controls on the device stand-in.
 using System;
 using System.Drawing;
@@ -53,7 +53,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job1_StartShowsBoardReceiverAndTimeslots()
+        public void StartShowsBoardReceiverAndTimeslots()
         {
             using (var w = new W2RegWindow())
             {
@@ -79,7 +79,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job2_ChoosingAChannelWritesThePairAndReadsItBack()
+        public void ChoosingAChannelWritesThePairAndReadsItBack()
         {
             using (var w = new W2RegWindow())
             {
@@ -141,7 +141,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job3_DeselectAllThenSelectFromTheDeviceList()
+        public void DeselectAllThenSelectFromTheDeviceList()
         {
             using (var w = new W2RegWindow())
             {
@@ -317,7 +317,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job4_SelectedHeadstageIsShownAndItsBatteryPolled()
+        public void SelectedHeadstageIsShownAndItsBatteryPolled()
         {
             using (var w = new W2RegWindow())
             {
@@ -392,7 +392,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job5_HeadstageSettingsAreWrittenAndReadBack()
+        public void HeadstageSettingsAreWrittenAndReadBack()
         {
             using (var w = new W2RegWindow())
             {
@@ -594,7 +594,7 @@ namespace Tests
         [Theory]
         [InlineData(0)]
         [InlineData(2)] // multi-headstage mode: Stop, Clear and the poll act on the timeslot that Write selected
-        public void Job6_StimulationIsWrittenStartedStoppedAndCleared(int slot)
+        public void StimulationIsWrittenStartedStoppedAndCleared(int slot)
         {
             using (var w = new W2RegWindow())
             {

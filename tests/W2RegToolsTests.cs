@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Tests
 {
-    // W2Reg jobs 7-13 (issue 5): the main window as Program creates it, on a fresh device stand-in.
+    // W2Reg's tools and dialogs: the main window as Program creates it, on a fresh device stand-in.
     public class W2RegToolsTests : IDisposable
     {
         readonly W2RegWindow w = new W2RegWindow();
@@ -19,7 +19,7 @@ namespace Tests
         public void Dispose() => w.Dispose();
 
         [Fact]
-        public void Job7_DigitalMultiplexer_ShowsAndWritesEachHalfOfTheRegister()
+        public void DigitalMultiplexer_ShowsAndWritesEachHalfOfTheRegister()
         {
             var channel = w.Get<ComboBox>("cbDigitalChannel");
             var source = w.Get<ComboBox>("cbDigitalSource");
@@ -40,7 +40,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job8_HeadstageTypeDialog_EditsTheCodeAndTheWindowShowsItsType()
+        public void HeadstageTypeDialog_EditsTheCodeAndTheWindowShowsItsType()
         {
             w.Get<TextBox>("tbHeadstageTypeNumber").Text = "1004";
             string shown = null;
@@ -77,7 +77,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job9_HeadstageFirmwareUpdate_FlashesTheOutdatedHeadstage()
+        public void HeadstageFirmwareUpdate_FlashesTheOutdatedHeadstage()
         {
             w.Click("btnDeselectAllHeadstages");
             var list = w.Get<ListBox>("lbDeviceList");
@@ -196,7 +196,7 @@ namespace Tests
         [Theory]
         [InlineData(true, "A newer version is available (installed: 0.0.0.0).", "Version 2.1.0.0 (Regular)\r\nFaster scan")]
         [InlineData(false, "Error checking for updates: Software URL File Error: ", "")]
-        public void Job10_CheckForUpdates_ListsTheNewerVersionOrShowsTheError(bool served, string status, string versions)
+        public void CheckForUpdates_ListsTheNewerVersionOrShowsTheError(bool served, string status, string versions)
         {
             var server = new TestServer();
             string url = server.Url;
@@ -232,7 +232,7 @@ namespace Tests
         [Theory]
         [InlineData("btReadCalibRegIF", -1, 36899 + 2 * 512, "RE1 2: fb (IF filter calibration value (4-9)): 5  fbcf (IF filter auto calibration): fail", 11)]
         [InlineData("btReadCalibRegHS", 0, 0x9323 + 0x40, "1fb (IF filter calibration value (4-9): 5  fbcf (IF filter auto calibration): fail", 3)]
-        public void Job11_CalibrationRegisters_AreDecodedIntoTheDiagnosticDialog(string button, int slot, int address, string line, int lines)
+        public void CalibrationRegisters_AreDecodedIntoTheDiagnosticDialog(string button, int slot, int address, string line, int lines)
         {
             var device = new CMeaUSBDeviceNet();
             device.Connect(new CBranelorUsbListNet().GetUsbListEntry(0));
@@ -306,7 +306,7 @@ namespace Tests
         // denied" (a wrong path gives "Cannot find the specified file"). PATH is emptied for the click, so
         // that no document opener can start a browser where there is one.
         [Fact]
-        public void Job12_Help_OpensIndexHtmlBesideTheExe()
+        public void Help_OpensIndexHtmlBesideTheExe()
         {
             string page = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "html", "index.html");
             Assert.Contains("<title>W2Reg Help</title>", File.ReadAllText(page));
@@ -324,7 +324,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job13_AudioOut_ReadsAndWritesTheAudioChannel()
+        public void AudioOut_ReadsAndWritesTheAudioChannel()
         {
             string shown = null;
             w.Modal.OnDialog = f =>

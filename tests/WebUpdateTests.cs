@@ -80,7 +80,6 @@ namespace Tests
             }
         }
 
-        // Job 1
         [Fact]
         public void CheckForUpdateReturnsThisSoftwaresUpdateInfo()
         {
@@ -113,7 +112,6 @@ namespace Tests
             Assert.StartsWith(message, ex.Message);
         }
 
-        // Job 2
         [Theory]
         [InlineData("1.0", "W2100Config", "A newer version is available (installed: 1.0.0.0).")]
         [InlineData("2.0", "W2100Config", "Your software is up to date (version 2.0.0.0).")]
@@ -139,7 +137,7 @@ namespace Tests
             });
         }
 
-        // Jobs 2 and 3: modal dialog; Download fetches the setup file and accepts, Close declines
+        // Modal dialog; Download fetches the setup file and accepts, Close declines
         [Theory]
         [InlineData("buttonDownload", true)]
         [InlineData("buttonClose", false)]
@@ -204,7 +202,7 @@ namespace Tests
             Assert.Equal("setup.exe", file);
         }
 
-        // Job 4: a 407 opens ProxyDialog populated from the settings; OK applies the proxy and retries
+        // A 407 opens ProxyDialog populated from the settings; OK applies the proxy and retries
         [Theory]
         [InlineData(true, "buttonOK")]
         [InlineData(false, "buttonOK")]
@@ -262,7 +260,6 @@ namespace Tests
             }
         }
 
-        // Job 5
         [Theory]
         [InlineData("1.3", 0, false, false, false, VersionInfo.enUpdateLevel.Regular)]
         [InlineData("1.2", 1, false, false, false, VersionInfo.enUpdateLevel.Regular)]
@@ -356,7 +353,6 @@ namespace Tests
             Assert.Equal("Cardio2D+", SoftwareName.Get(SoftwareName.enSoftwareName.Cardio2DPlus));
         }
 
-        // Job 6
         [Theory]
         [InlineData(1536, 4096, "1/4 KB", "37 %", 37)]
         [InlineData(5000, 1000, "4/0 KB", "500 %", 100)]
