@@ -138,7 +138,7 @@ namespace W2Reg
         {
             if (SelectedHeadstages.Count > 4)
             {
-                MessageBox.Show("This Receiver supports a maximum of " + 4.ToString() + " Headstages");
+                MessageBox.Show("This Receiver supports a maximum of 4 Headstages");
                 return;
             }
             if (lbDeviceList.SelectedItem == null)
