@@ -36,25 +36,7 @@ namespace Branelor.WebUpdate
 			Urls.Clear();
 			using (XmlReader reader = XmlReader.Create(fileName))
 			{
-				XElement root = XElement.Load(reader);
-				XElement softwares = root.Element("SoftwareURLs");
-				foreach (XElement item in softwares.Elements("SoftwareURL"))
-				{
-					string name = item.Element("Name").Value.Trim();
-					string formattedName = item.Element("FormattedName")?.Value.Trim() ?? name;
-
-					string urlUI = item.Element("UpdateInfo").Value;
-					string urlW = item.Element("Website").Value;
-
-					SoftwareUrls se = new SoftwareUrls(name);
-					se.FormattedName = formattedName;
-					se.UpdateInfo = new Uri(urlUI);
-					se.Website = new Uri(urlW);
-					if (!Urls.ContainsKey(name))
-					{
-						Urls.Add(name, se);
-					}
-				}
+				Read(XElement.Load(reader));
 			}
 		}
 
@@ -63,24 +45,29 @@ namespace Branelor.WebUpdate
 			Urls.Clear();
 			using (StringReader sr = new StringReader(fileContents))
 			{
-				XElement root = XElement.Load(sr);
-				XElement softwares = root.Element("SoftwareURLs");
-				foreach (XElement item in softwares.Elements("SoftwareURL"))
+				Read(XElement.Load(sr));
+			}
+		}
+
+		// A name that appears twice keeps its first entry.
+		private void Read(XElement root)
+		{
+			XElement softwares = root.Element("SoftwareURLs");
+			foreach (XElement item in softwares.Elements("SoftwareURL"))
+			{
+				string name = item.Element("Name").Value.Trim();
+				string formattedName = item.Element("FormattedName")?.Value.Trim() ?? name;
+
+				string urlUI = item.Element("UpdateInfo").Value;
+				string urlW = item.Element("Website").Value;
+
+				SoftwareUrls se = new SoftwareUrls(name);
+				se.FormattedName = formattedName;
+				se.UpdateInfo = new Uri(urlUI);
+				se.Website = new Uri(urlW);
+				if (!Urls.ContainsKey(name))
 				{
-					string name = item.Element("Name").Value.Trim();
-					string formattedName = item.Element("FormattedName")?.Value.Trim() ?? name;
-
-					string urlUI = item.Element("UpdateInfo").Value;
-					string urlW = item.Element("Website").Value;
-
-					SoftwareUrls se = new SoftwareUrls(name);
-					se.FormattedName = formattedName;
-					se.UpdateInfo = new Uri(urlUI);
-					se.Website = new Uri(urlW);
-					if (!Urls.ContainsKey(name))
-					{
-						Urls.Add(name, se);
-					}
+					Urls.Add(name, se);
 				}
 			}
 		}
