@@ -61,10 +61,11 @@ namespace W2Reg
                     }
                 });
 
-            CalibrationDiagnostic dlg = new CalibrationDiagnostic();
-            dlg.tbDiagnostic.Text = txt;
-            dlg.ShowDialog();
-            dlg.Dispose();
+            using (CalibrationDiagnostic dlg = new CalibrationDiagnostic())
+            {
+                dlg.tbDiagnostic.Text = txt;
+                dlg.ShowDialog();
+            }
         }
 
         private void btEnableAccel_Click(object sender, EventArgs e)
@@ -533,8 +534,8 @@ namespace W2Reg
         private void btReadRegister_Click(object sender, EventArgs e)
         {
             uint address;
-            // tbPollStatusOrAddress also receives the poll status in hex, so it may already hold a status
-            // rather than an address. A failed parse reads register 0.
+            // tbPollStatusOrAddress also receives the poll status in hex, so it may already hold a
+            // status rather than an address. A failed parse reads register 0.
             uint.TryParse(tbPollStatusOrAddress.Text, System.Globalization.NumberStyles.HexNumber, null, out address);
 
             SendDevice((device) =>
