@@ -250,7 +250,7 @@ namespace Tests
         }
 
         // Under Mono a multiline TextBox with a window re-measures all its text on each +=, so the
-        // 518-line FPGA dump would take minutes: the dumps go to a tbDiagnostics without a window.
+        // 518-line FPGA dump would take minutes: the dumps go to a tbDiagnostics box without a window.
         [Theory]
         [InlineData("btHSFPGADump", new uint[] { 0x93B5, 0x41, 0x93B6, 0x3000ABCD, 0x93B5, 0x44, 0x93B6, 0x0203 }, 518, 7, "5) time, pin, dac, current, loop, left: 0000 3 43981 0 2 3 / 0")]
         [InlineData("btBlockRead", new uint[] { 0x201, 0xBEEF }, 9, 1, "0000BEEF")]
@@ -268,8 +268,8 @@ namespace Tests
             Assert.Equal(line, shown[index]);
         }
 
-        // ShowAcquisitionGroups (btAcquisitionGroups) lists the acquisition groups; RunChannelTest (btChannelTest) selects all channels and the motion
-        // sensor, btEnableAccel only the motion sensor.
+        // btAcquisitionGroups lists the acquisition groups; btChannelTest selects all channels and the
+        // motion sensor, btEnableAccel only the motion sensor.
         [Theory]
         [InlineData("", "0/AI0: 4 / 16 (2) XXXX------------|Totalsize: 4|Channels in Block: 8|Digital: 1")]
         [InlineData("btEnableAccel", "0/AI0: 4 / 16 (2) XXXX------------|1/AI4: 6 / 6 (2) XXXXXX|Totalsize: 10|Channels in Block: 14|Digital: 1")]
@@ -285,7 +285,8 @@ namespace Tests
             Assert.Empty(w.Modal.Messages);
         }
 
-        // Register buttons and filter-coefficient buttons, read back with btReadRegister (address from tbPollStatusOrAddress).
+        // Register buttons and filter-coefficient buttons, read back with btReadRegister (address from
+        // tbPollStatusOrAddress).
         [Theory]
         [InlineData("btSetReg92FFTo3", "92FF", "00000003")]
         [InlineData("btSetReg92FFTo3 btSetReg92FFTo0", "92FF", "00000000")]

@@ -155,8 +155,8 @@ namespace W2Reg
         }
 
         /// <summary>
-        /// Appends one line per channel group to tbDiagnostics and never clears it, so repeated runs
-        /// accumulate text.
+        /// Appends one line per channel group to tbDiagnostics and never clears it, so repeated
+        /// runs accumulate text.
         /// </summary>
         void ShowAcquisitionGroups(CMeaUSBDeviceNet device, CW2100_FunctionNet func)
         {
